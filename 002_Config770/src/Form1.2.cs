@@ -4,7 +4,8 @@ using System.IO.Ports;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Emerson.FoundationFieldbus;
+using Velledex.FoundationFieldbus;
+using View = Velledex.FoundationFieldbus.View;
 using System.Resources;
 using System.Diagnostics.SymbolStore;
 

@@ -7,7 +7,7 @@ using System.Resources;
 using System.Text;
 using System.Windows.Forms;
 using System.Timers;
-using Emerson.FoundationFieldbus;
+using Velledex.FoundationFieldbus;
 
 
 namespace Config770
@@ -1071,7 +1071,7 @@ namespace Config770
                 // (even if it is the same value writed), and if the block type is different from the current one.
                 // Vfd type is a read-only parameter and its equivalent field on the us is ignored and not written to the node.
                 bool bIndexValueUpdated = false;
-                Emerson.FoundationFieldbus.Block selBlock = null;
+                Velledex.FoundationFieldbus.Block selBlock = null;
                 String newBlockTag = null;
                 foreach (ListViewItem viewItem in this.lvVfdIndexAttr.Items)
                 {

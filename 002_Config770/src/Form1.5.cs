@@ -44,6 +44,8 @@ namespace Config770
                 DefInstance = this;
             }
 
+            InitializeComponent();
+
             noDeviceDetectedTimer.Interval = 35000;
             noDeviceDetectedTimer.Elapsed += new System.Timers.ElapsedEventHandler(NoDeviceDetectedTimer_Elapsed);
 
@@ -58,12 +60,21 @@ namespace Config770
 
             try
             {
+                if (writer == null)
+                {
+                    writer = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config770.log"), true);
+                    writer.AutoFlush = true;
+                }
                 Fieldbus.LogMsg = Config770.Properties.Settings.Default.LogMsgsToFile;
                 Fieldbus.LogAll = Config770.Properties.Settings.Default.LogAll;
                 rootNode = new TreeNode("Fieldbus Interfaces");
                 rootNode.Name = "Fieldbus Interfaces";
                 rootNode.ImageIndex = 0;
                 rootNode.SelectedImageIndex = 0;
+                DevicesTreeView.Nodes.Add(rootNode);
+                DevicesTreeView.SelectedNode = rootNode;
+                cBIncludeLocal.Checked = Host.IncludeLocal;
+                cBIncludeNetwork.Checked = Host.IncludeNetwork;
                 
                 // The server is started while the form is built, before the form is loaded.
                 if (Cfg770.Is770ServerRunning() == false)
@@ -588,6 +599,15 @@ namespace Config770
                 GetInstance.Dispose(); 
             } 
             
+            try
+            {
+                AddSystemMenuItems();
+            }
+            catch (EntryPointNotFoundException)
+            {
+                // user32's menu calls are absent outside Windows, and the About entry with them.
+            }
+
             // Link master is turned off on every start before services are registered.
             SetLinkMasterFalse();
 

@@ -28,7 +28,6 @@ namespace Config770
         public delegate void HandlerUpdateDevice(IPhysicalDevice device);
 
         public static string regPath = Cfg770.registryPath;
-        private delegate void DataUpdateTimerFiredDelegate();// used with Invoke()
         private static StreamWriter writer = null;
         #endregion // Shared Members
 

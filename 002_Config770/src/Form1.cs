@@ -7,7 +7,7 @@ using System.Security.Permissions;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using Emerson.FoundationFieldbus;
+using Velledex.FoundationFieldbus;
 
 namespace Config770
 {
@@ -364,7 +364,7 @@ namespace Config770
                 // this point. For any other segment every label below is blanked and all spinners
                 // and Apply are disabled, so stale values from a previously selected segment are
                 // never shown.
-                if (aSegment.Parent.IsLocal && aSegment.Address != 0)
+                if (((Host)aSegment.Parent).IsLocal && aSegment.Address != 0)
                 {
                     bCanGetSetPrimaryLinkMaster = true;
                 }

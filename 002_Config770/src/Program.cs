@@ -2,6 +2,7 @@ namespace Config770
 {
     using System;
     using System.Windows.Forms;
+    using Velledex.FoundationFieldbus;
 
     static class Program
     {
@@ -15,7 +16,9 @@ namespace Config770
             // closes.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new Form1());
+            Form1 form = new Form1();
+            LiveList.Instance.LiveListChanges += form.DeviceChanged;
+            Application.Run(form);
         }
     }
 }

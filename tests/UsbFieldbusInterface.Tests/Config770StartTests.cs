@@ -1,0 +1,40 @@
+namespace UsbFieldbusInterface.Tests
+{
+    using System.Windows.Forms;
+    using Velledex.FoundationFieldbus;
+    using Xunit;
+
+    [Collection("Config770")]
+    public class Config770StartTests
+    {
+        [Fact]
+        public void StartFillsTheTreeWithTheLocalHostItsSegmentAndDevices()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                TreeNode host = driver.Node("USBFFHOST (USB FF HSE Server)");
+                Assert.NotNull(host);
+                Assert.Equal("Fieldbus Interfaces", host.Parent.Text);
+                TreeNode segment = host.Nodes[0];
+                Assert.Equal("USB770_1", segment.Text);
+                Assert.Equal(new[] { "TT_101", "PT_102", "--- NO TAG ---" }, new[] { segment.Nodes[0].Text, segment.Nodes[1].Text, segment.Nodes[2].Text });
+                Assert.True(driver.Get<Panel>("DefaultPanel").Visible);
+            }
+        }
+
+        [Fact]
+        public void ADeviceThatLeavesTheLiveListShowsAsDisconnected()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                TreeNode device = driver.Node("TT_101");
+                driver.Form.StopServer(false);
+                FormDriver.Pump(() => device.Tag == null);
+                Cfg770.Start770Server(null);
+                Assert.Null(device.Tag);
+                Assert.Equal(9, device.ImageIndex);
+                Assert.NotNull(driver.Node("TT_101"));
+            }
+        }
+    }
+}

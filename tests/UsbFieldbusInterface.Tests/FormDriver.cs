@@ -1,0 +1,142 @@
+namespace UsbFieldbusInterface.Tests
+{
+    using System;
+    using System.Reflection;
+    using System.Threading;
+    using System.Windows.Forms;
+    using Config770;
+    using Velledex.FoundationFieldbus;
+
+    /// <summary>
+    /// Drives Config770's Form1 as a user does: it starts the form as Program does, reaches its
+    /// controls by name, clicks, and answers the prompts that the form raises.
+    /// </summary>
+    internal sealed class FormDriver : IDisposable
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        private DialogResult answer = DialogResult.None;
+
+        public FormDriver()
+        {
+            if (!Cfg770.Is770ServerRunning())
+            {
+                Cfg770.Start770Server(null);
+            }
+            this.Form = new Form1();
+            LiveList.Instance.LiveListChanges += this.Form.DeviceChanged;
+            this.Form.Show();
+            Pump(() => this.Node("TT_101") != null);
+            System.Windows.Forms.Timer promptTimer = new System.Windows.Forms.Timer { Interval = 50 };
+            promptTimer.Tick += this.AnswerPrompt;
+            promptTimer.Start();
+        }
+
+        public Form1 Form { get; private set; }
+
+        /// <summary>
+        /// The answer given to the prompts that follow; None leaves them open.
+        /// </summary>
+        public DialogResult Answer
+        {
+            set { this.answer = value; }
+        }
+
+        public static void Pump(Func<bool> done, int milliseconds = 10000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Application.DoEvents();
+        }
+
+        public T Get<T>(string name)
+        {
+            return (T)typeof(Form1).GetField(name, Members).GetValue(this.Form);
+        }
+
+        public string Text(string name)
+        {
+            return this.Get<Control>(name).Text;
+        }
+
+        public object Call(string method, params object[] args)
+        {
+            foreach (MethodInfo info in typeof(Form1).GetMethods(Members))
+            {
+                if (info.Name == method && info.GetParameters().Length == args.Length)
+                {
+                    return info.Invoke(this.Form, args);
+                }
+            }
+            throw new MissingMethodException(method);
+        }
+
+        public void Click(string button)
+        {
+            this.Get<Button>(button).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The tree node whose text is the given name, anywhere in the tree.
+        /// </summary>
+        public TreeNode Node(string text)
+        {
+            return Find(this.Get<TreeView>("DevicesTreeView").Nodes, text);
+        }
+
+        public void Select(string text)
+        {
+            this.Get<TreeView>("DevicesTreeView").SelectedNode = this.Node(text);
+            Application.DoEvents();
+        }
+
+        public void SelectTab(string tabControl, string page)
+        {
+            this.Get<TabControl>(tabControl).SelectedTab = this.Get<TabPage>(page);
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            LiveList.Instance.LiveListChanges -= this.Form.DeviceChanged;
+            this.Form.Close();
+            Application.DoEvents();
+        }
+
+        private static TreeNode Find(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                TreeNode found = node.Text == text ? node : Find(node.Nodes, text);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        private void AnswerPrompt(object sender, EventArgs e)
+        {
+            foreach (Form open in Application.OpenForms)
+            {
+                if (this.answer != DialogResult.None && open.Modal && open != this.Form)
+                {
+                    foreach (Control control in open.Controls)
+                    {
+                        Button button = control as Button;
+                        if (button != null && button.DialogResult == this.answer)
+                        {
+                            button.PerformClick();
+                            return;
+                        }
+                    }
+                }
+            }
+        }
+    }
+}
