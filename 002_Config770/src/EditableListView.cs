@@ -96,7 +96,7 @@ namespace Config770
                 else
                 {
                     iColStart = iColEnd;
-                    iColEnd += Columns[icol].Width;
+                    iColEnd += icol + 1 < Columns.Count ? Columns[icol + 1].Width : 0;
                 }
             }
 

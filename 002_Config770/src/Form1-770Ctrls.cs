@@ -256,6 +256,7 @@ namespace Config770
 				DefaultPanel.Visible = false;
 				SegmentConfigPanel.Visible = false;	
 				DevicePanel.Visible = false;	
+				LocalHostCfgPanel.Visible = false;
 				BlockPanel.Visible = true;
 
 				ClearListItems();
@@ -622,7 +623,7 @@ namespace Config770
 			{
 				// Each tab clears the lists of the other tabs before filling its own, so stale
 				// rows are not shown.
-				if (BlockTabControl.SelectedTab == BlockPanel)
+				if (BlockTabControl.SelectedTab == BlockIndexTabPage)
 				{
 					UpdateBlockPanel();
 				}				
@@ -997,6 +998,14 @@ namespace Config770
                     string SegmentName = objDevice.Parent.Name.ToString();
                     string DeviceId = objDevice.DeviceId.ToString();
                     string ptype = "";
+
+                    // The device's directory entry is read from the index after the first SOD
+                    // index. Element 12 of it gives the base index used below, and 0 means the
+                    // device cannot change class. The read selects the MIB VFD, which holds the
+                    // class.
+                    UInt32 firstindex = Cfg770.getfirstindexSOD() + 1;
+
+                    object[] valueSOD = ReadVfdIndexForDeviceIndex(Convert.ToInt32(firstindex), objDevice);
                     Vfd objVfd;
                     if (bFbVfd)
                     {
@@ -1006,13 +1015,6 @@ namespace Config770
                     {
                         objVfd = objDevice.MibVfd;
                     }
-
-                    // The device's directory entry is read from the index after the first SOD
-                    // index. Element 12 of it gives the base index used below, and 0 means the
-                    // device cannot change class.
-                    UInt32 firstindex = Cfg770.getfirstindexSOD() + 1;
-
-                    object[] valueSOD = ReadVfdIndexForDeviceIndex(Convert.ToInt32(firstindex), objDevice);
                     if (valueSOD != null)
                     {
                         if (valueSOD.Length >= 13)

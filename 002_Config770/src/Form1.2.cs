@@ -30,10 +30,10 @@ namespace Config770
                 {
                     tbBlockName.Text = selectedBlock.Name;
                     NUpDownBlockModeTimeOut.Minimum = 1;
-                    // Only the Seconds component of the timeout is shown. A timeout of 1 minute 5
-                    // seconds shows as 5. If Seconds is 0, setting Value below Minimum 1 throws
+                    // The whole timeout is shown in seconds. A timeout of 1 minute 5 seconds shows
+                    // as 65. Below 1 s, setting Value below Minimum 1 throws
                     // ArgumentOutOfRangeException, which the ArgumentException catch reports.
-                    NUpDownBlockModeTimeOut.Value = selectedBlock.ModeTimeout.Seconds;
+                    NUpDownBlockModeTimeOut.Value = (int)selectedBlock.ModeTimeout.TotalSeconds;
 
                     Host parentHost = (Host)selectedBlock.GetAncestor(typeof(Host));
                     if (parentHost == null)
@@ -134,10 +134,9 @@ namespace Config770
                 int modeTimeOutValue = decimal.ToInt32(NUpDownBlockModeTimeOut.Value);
                 try
                 {
-                    // Only the Seconds component of the cached timeout is compared. A stored
-                    // timeout of 1 minute 5 seconds reads as 5, so it differs from the control and
-                    // gets rewritten as 5 seconds.
-                    int cachedModeTimeOutValue = selectedBlock.ModeTimeout.Seconds;
+                    // The whole cached timeout is compared in seconds, so a stored timeout of 1
+                    // minute 5 seconds matches a control showing 65 and is not rewritten.
+                    int cachedModeTimeOutValue = (int)selectedBlock.ModeTimeout.TotalSeconds;
                     if (modeTimeOutValue != cachedModeTimeOutValue)
                     {
                         // The control holds whole seconds, with a minimum of 1 set when the page
@@ -843,6 +842,18 @@ namespace Config770
                 if (SegmentConfigTabControl.SelectedTab == CfgTabPage)
                 {
                     UpdateCfgPanel();
+                }
+                else if (SegmentConfigTabControl.SelectedTab == AdvancedCfgTabPage)
+                {
+                    UpdateAdvancedCfgPage();
+                }
+                else if (SegmentConfigTabControl.SelectedTab == FieldbusStatisticsPage)
+                {
+                    UpdateFieldbusStatsPage();
+                }
+                else if (SegmentConfigTabControl.SelectedTab == SerialStatisticsPage)
+                {
+                    UpdateSerialStatsPage();
                 }
             }
         }

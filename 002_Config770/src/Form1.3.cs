@@ -64,6 +64,7 @@ namespace Config770
                 catch
                 {
                 }
+                currentSelectedDeviceType = selDevType;
 
                 // An empty class means the device was not in the list, so the class combo box
                 // stays empty and disabled.
@@ -981,7 +982,7 @@ namespace Config770
 					iniPath = @"C:\Program Files\Velledex Process Management\USB Fieldbus Interface\Utils";
 
                 OpenFileDialog openLogFile = new OpenFileDialog();
-                openLogFile.InitialDirectory = iniPath.Substring(0, index);
+                openLogFile.InitialDirectory = index == -1 ? iniPath : iniPath.Substring(0, index);
                 openLogFile.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
                 openLogFile.FilterIndex = 1;
                 openLogFile.RestoreDirectory = true;

@@ -611,6 +611,8 @@ namespace Config770
         /// </summary>
         private void ReadVfdIndex()
         {
+            ClearVfdIndexAttrList();
+
             Device selDevice = GetSelectedDevice();
             if (selDevice == null)
             {
@@ -768,6 +770,7 @@ namespace Config770
             {
                 String CmdMsg = "Error: " + ex.Message + ErrMsgTag;
             }
+            this.Cursor = System.Windows.Forms.Cursors.Default;
             return outValue;
         }
 
@@ -827,6 +830,7 @@ namespace Config770
             {
                 String CmdMsg = "Error: " + ex.Message + ErrMsgTag;
             }
+            this.Cursor = System.Windows.Forms.Cursors.Default;
             return outValue;
         }
 
@@ -1196,7 +1200,7 @@ namespace Config770
 
         /// <summary>
         /// Shows only the device panel, hiding the other panels, then clears the lists and loads
-        /// the device attribute page.
+        /// the selected tab's page.
         /// </summary>
         private void OnDeviceTabSelectedIndexChanged(object sender, System.EventArgs e)
         {
@@ -1209,7 +1213,18 @@ namespace Config770
                 DevicePanel.Visible = true;
 
                 ClearListItems();
-                UpdateDeviceAttrPage();
+                if (DeviceTabControl.SelectedTab == VfdTabPage)
+                {
+                    UpdateDevicePanel();
+                }
+                else if (DeviceTabControl.SelectedTab == MonitorBlockIndexPage)
+                {
+                    UpdateDeviveMonitorPage();
+                }
+                else
+                {
+                    UpdateDeviceAttrPage();
+                }
             }
         }
     }

@@ -1159,7 +1159,7 @@ namespace Config770
 
                         for (i = 0; i < mmeWireStats.Length; i++)
                         {
-                            if (i > 0)
+                            if (i > 0 && bAdd == true)
                             {
                                 newItem = new ListViewItem("");
                                 lvFieldbusStats.Items.Add(newItem);

@@ -292,12 +292,57 @@ namespace Config770
             }
         }
 
+        /// <summary>
+        /// Adds a node for each block of the device's FBAP VFD that the device node does not show
+        /// yet. The Tag holds the Block. The resource block comes first in the VFD and the
+        /// transducer block next; the others are function blocks.
+        /// </summary>
         private void AddBlockNodes(TreeNode parentNode, Device device)
         {
+            Vfd fbapVfd = device.FbapVfd;
+            if (fbapVfd == null)
+            {
+                return;
+            }
+
+            int blockNumber = 0;
+            foreach (Node child in fbapVfd.Children)
+            {
+                Block block = child as Block;
+                if (block == null)
+                {
+                    continue;
+                }
+
+                int image = blockNumber == 0 ? RESOURCE : (blockNumber == 1 ? TRANSDUCER : FUNCTION);
+                blockNumber++;
+                if (this.FindBlockNode(parentNode, block.Name) == null)
+                {
+                    TreeNode node = new TreeNode(block.Name, image, image);
+                    node.Name = block.Name;
+                    node.Tag = block;
+                    parentNode.Nodes.Add(node);
+                }
+            }
         }
 
+        /// <summary>
+        /// Adds a node for each parameter of the block that the block node does not show yet,
+        /// named by its relative index and name.
+        /// </summary>
         private void AddParameterNodes(TreeNode parentNode, Block block)
         {
+            for (int i = 0; i < block.NumberOfParameters; i++)
+            {
+                Node parameter = block.GetParameterByIndex(i);
+                string text = i + ") " + parameter.Name;
+                if (GetChildNode(parentNode, text) == null)
+                {
+                    TreeNode node = new TreeNode(text, NODDS, NODDS);
+                    node.Tag = parameter;
+                    parentNode.Nodes.Add(node);
+                }
+            }
         }
 
         /// <summary>
@@ -650,8 +695,8 @@ namespace Config770
         }
 
         /// <summary>
-        /// Empties the node's subtree and clears its Tag. The node itself is not taken out of its
-        /// parent's collection, so it stays as an empty, tagless node.
+        /// Empties the node's subtree, clears its Tag and takes the node out of its parent's
+        /// collection.
         /// </summary>
         private void RemoveNode(TreeNode treeNode)
         {
@@ -663,6 +708,7 @@ namespace Config770
             this.RemoveChildrenNode(treeNode);
 
             treeNode.Tag = null;
+            treeNode.Remove();
         }
 
         /// <summary>
@@ -800,9 +846,9 @@ namespace Config770
                     }
 
                     object obj = e.Node.Tag;
-                    // Local hosts, segments and devices each open their own panel and return. Any
-                    // other node, tagless ones included, falls through to the default panel with
-                    // an empty list.
+                    // Local hosts, segments, devices and blocks each open their own panel and
+                    // return. Any other node, tagless ones included, falls through to the default
+                    // panel with an empty list.
                     if (obj != null)
                     {
                         Host host = obj as Host;
@@ -819,7 +865,13 @@ namespace Config770
                         }
                         if (obj is Device)
                         {
+                            this.SetSelectedDevice((Device)obj);
                             this.OnDeviceTabSelectedIndexChanged(null, null);
+                            return;
+                        }
+                        if (obj is Block)
+                        {
+                            this.UpdateBlockPanel();
                             return;
                         }
 
@@ -891,14 +943,32 @@ namespace Config770
 
         private void OnScanBlock_MenuClick(Object sender, EventArgs e)
         {
+            lock (SyncRoot)
+            {
+                TreeNode selectedNode = this.DevicesTreeView.SelectedNode;
+                if (selectedNode != null && selectedNode.Tag is Device)
+                {
+                    this.AddBlockNodes(selectedNode, (Device)selectedNode.Tag);
+                    selectedNode.Expand();
+                }
+            }
         }
 
         private void OnScanParametersMenu_Click(Object sender, EventArgs e)
         {
+            lock (SyncRoot)
+            {
+                TreeNode selectedNode = this.DevicesTreeView.SelectedNode;
+                if (selectedNode != null && selectedNode.Tag is Block)
+                {
+                    this.AddParameterNodes(selectedNode, (Block)selectedNode.Tag);
+                    selectedNode.Expand();
+                }
+            }
         }
 
         /// <summary>
-        /// Uses RemoveNode, so the selected node stays in place with no children and no Tag.
+        /// Uses RemoveNode, so the selected node leaves the tree with its children.
         /// </summary>
         private void OnRemoveTreeNodeMenu_Click(Object sender, EventArgs e)
         {
@@ -993,8 +1063,16 @@ namespace Config770
                             }
                             else if ((!(selectedNode.Equals(rootNode))) && selectedNode.Tag == null && (selectedNode.Nodes.Count == 0 || selectedNode.Nodes.Count > 0)) // disconnected nodes with or wthout childnodes.
                             {
-                                // Tagless non-root nodes come from DisconnetNode or RemoveNode.
+                                // Tagless non-root nodes come from DisconnetNode.
                                 DisconnectDeviceContextMenuStrip.Show(DevicesTreeView, p);
+                            }
+                            else if (selectedNode.Tag is Device)
+                            {
+                                BlockContextMenuStrip.Show(DevicesTreeView, p);
+                            }
+                            else if (selectedNode.Tag is Block)
+                            {
+                                ParameterContextMenuStrip.Show(DevicesTreeView, p);
                             }
                         }
                     }

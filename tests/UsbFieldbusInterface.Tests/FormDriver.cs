@@ -34,11 +34,20 @@ namespace UsbFieldbusInterface.Tests
         public Form1 Form { get; private set; }
 
         /// <summary>
-        /// The answer given to the prompts that follow; None leaves them open.
+        /// The answer given to the Yes/No prompts that follow, and OK to messages; None leaves
+        /// them open.
         /// </summary>
         public DialogResult Answer
         {
             set { this.answer = value; }
+        }
+
+        /// <summary>
+        /// The stand-in's device with that tag on the local segment.
+        /// </summary>
+        public static Device Device(string tag)
+        {
+            return (Device)Host.LocalHost().Children[0].GetChild(tag);
         }
 
         public static void Pump(Func<bool> done, int milliseconds = 10000)
@@ -129,7 +138,7 @@ namespace UsbFieldbusInterface.Tests
                     foreach (Control control in open.Controls)
                     {
                         Button button = control as Button;
-                        if (button != null && button.DialogResult == this.answer)
+                        if (button != null && (button.Text == this.answer.ToString() || button.Text == "OK"))
                         {
                             button.PerformClick();
                             return;

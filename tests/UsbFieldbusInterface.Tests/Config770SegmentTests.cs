@@ -1,0 +1,106 @@
+namespace UsbFieldbusInterface.Tests
+{
+    using System.Threading;
+    using System.Windows.Forms;
+    using Velledex.FoundationFieldbus;
+    using Xunit;
+
+    [Collection("Config770")]
+    public class Config770SegmentTests
+    {
+        private static Segment Segment
+        {
+            get { return (Segment)Host.LocalHost().Children[0]; }
+        }
+
+        [Fact]
+        public void CfgTabShowsTheSegmentAndApplyProvidesPower()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                driver.SelectTab("SegmentConfigTabControl", "CfgTabPage");
+                driver.Select("USB770_1");
+                Assert.True(driver.Get<Panel>("SegmentConfigPanel").Visible);
+                Assert.Equal(Segment.DeviceId, driver.Text("lbConfigSegmentDeviceID"));
+                Assert.Equal("252", driver.Text("lbConfigSegmentAddress"));
+                Assert.Equal("252", driver.Text("lbConfigLASAddress"));
+                Assert.Equal("2.4.1", driver.Text("lbHostsackVersion"));
+
+                driver.Answer = DialogResult.Yes;
+                driver.Get<CheckBox>("cBPowerSegment").Checked = true;
+                driver.Click("btnConfigApply");
+                Assert.True(Segment.IsPowerSegment());
+                Assert.Equal("Restarted the USB FF HSE Server.", driver.Text("lbConfigSegmentResult"));
+                Segment.SetPowerSegment(false);
+            }
+        }
+
+        [Fact]
+        public void AdvancedTabShowsTheBusParametersAndApplyWritesTheChangedOnes()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                driver.Select("USB770_1");
+                driver.SelectTab("SegmentConfigTabControl", "AdvancedCfgTabPage");
+                NumericUpDown slotTime = driver.Get<NumericUpDown>("NUpDownSlotTime");
+                Assert.Equal(8, slotTime.Value);
+                Assert.Equal(41, driver.Get<NumericUpDown>("NUpDownFirstUnpolledNode").Value);
+
+                driver.Answer = DialogResult.Yes;
+                slotTime.Value = 9;
+                driver.Click("btnCfgAPageApply");
+                Assert.Equal(9, Segment.GetSlotTime());
+                Assert.Equal(182, Segment.GetNumberOfUnpolledNodes());
+                Segment.SetCfgToDefault();
+            }
+        }
+
+        [Fact]
+        public void FieldbusStatisticsRefreshEveryTwoSecondsWithoutAddingRows()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                driver.Select("USB770_1");
+                driver.SelectTab("SegmentConfigTabControl", "FieldbusStatisticsPage");
+                ListView list = driver.Get<ListView>("lvFieldbusStats");
+                Assert.Equal(3 + 1 + 3 + 1 + 3, list.Items.Count);
+                string tokens = list.Items["Wire 1 Frames"].SubItems[1].Text;
+
+                driver.Click("btnFieldbusStatsStart");
+                FormDriver.Pump(() => false, 3000);
+                driver.Click("btnFieldbusStatsStop");
+                Assert.Equal(11, list.Items.Count);
+                Assert.NotEqual(tokens, list.Items["Wire 1 Frames"].SubItems[1].Text);
+
+                Thread.Sleep(1000);
+                driver.Click("btnFieldbusStatsResetCount");
+                Assert.Equal("0", list.Items["Wire 1 Frames"].SubItems[1].Text);
+
+                driver.Get<CheckBox>("cbFieldbusStatsPageShowAll").Checked = true;
+                driver.Call("OnFieldbusStatsShowAll_Click", null, null);
+                Assert.Equal(7 + 1 + 3 + 1 + 3, list.Items.Count);
+            }
+        }
+
+        [Fact]
+        public void SerialStatisticsRefreshAndReset()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                driver.Select("USB770_1");
+                driver.SelectTab("SegmentConfigTabControl", "SerialStatisticsPage");
+                ListView list = driver.Get<ListView>("lvSerialStats");
+                Assert.Equal(5, list.Items.Count);
+                string sent = list.Items["Bytes Sent"].SubItems[1].Text;
+
+                driver.Click("btnSerialStatsStart");
+                FormDriver.Pump(() => false, 2500);
+                driver.Click("btnSerialStatsStop");
+                Assert.NotEqual(sent, list.Items["Bytes Sent"].SubItems[1].Text);
+
+                driver.Click("btnSerialStatsResetCounts");
+                Assert.Equal("0", list.Items["Bytes Sent"].SubItems[1].Text);
+            }
+        }
+    }
+}
