@@ -139,10 +139,8 @@ namespace UsbFieldbusInterface.Views
       // Clean the controls
       private void MainWindow_OnClosing(object sender, CancelEventArgs e)
       {
-      	// Cleanup runs only while the main page is shown; with the device page shown, nothing is
-      	// cleaned here.
-      	if (ContentControl.Content is MainUserControl)
-            ((MainWindowViewModel) ((MainUserControl) ContentControl.Content).DataContext).CleanResources();
+      	// The view model is the DataContext on both pages, so cleanup runs from either page.
+      	((MainWindowViewModel) DataContext).CleanResources();
       }
 
       /// <summary>

@@ -192,11 +192,9 @@ namespace UsbFieldbusInterface.Models
                     // Assigning ProvidePower runs its setter side effects, so detecting no power
                     // also resets the node address to 252.
                     ProvidePower = info.DetectedPowerProvided;
-                    // The version label shows HostStackSerialNumber and the serial label shows
-                    // HostStackVersion; keep this pairing in mind before changing either label.
-                    LbHostsackVersion = "Hoststack Version: " + info.HostStackSerialNumber;
+                    LbHostsackVersion = "Hoststack Version: " + info.HostStackVersion;
                     if (info.HostStackVersion != "Unknown")
-                        LbHostsackVersion = LbHostsackVersion + "; Hoststack Serial Number: " + info.HostStackVersion;
+                        LbHostsackVersion = LbHostsackVersion + "; Hoststack Serial Number: " + info.HostStackSerialNumber;
                     GetSegmentDeviceInfo();
                 }
 

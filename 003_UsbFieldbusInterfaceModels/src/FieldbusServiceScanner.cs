@@ -288,7 +288,7 @@ namespace UsbFieldbusInterface.Models
                 return;
             }
            
-            if (e.Change == ChangeType.Added)
+            if (e.Change == ChangeType.DeviceAdded)
             {
                 Host host = e.ChangedDevice as Host;
                 Segment segment = e.ChangedDevice as Segment;
@@ -327,10 +327,10 @@ namespace UsbFieldbusInterface.Models
             {
                 switch (e.Change)
                 {
-                    case ChangeType.Added:
+                    case ChangeType.DeviceAdded:
                         AddDevice(e.ChangedDevice);
                         break;
-                    case ChangeType.Removed:
+                    case ChangeType.DeviceRemoved:
                         RemoveDevice(e.ChangedDevice);
                         break;
                 }

@@ -244,7 +244,7 @@ namespace UsbFieldbusInterface.ViewModels
         {
             if (e != null)
             {
-                if (e.BusDeviceChangeType == FieldBusDeviceChangeType.Add)
+                if (e.BusDeviceChangeType == FieldBusDeviceChangeType.Added)
                 {
                     IsServerDetected = true;
 
@@ -269,7 +269,7 @@ namespace UsbFieldbusInterface.ViewModels
         {
             if (e != null)
             {
-                if (e.BusDeviceChangeType == FieldBusDeviceChangeType.Add)
+                if (e.BusDeviceChangeType == FieldBusDeviceChangeType.Added)
                 {
                     // The segment wrapper is built and queried on the scanner's thread. Only the
                     // collection change is sent to the UI thread, because the bound collection
@@ -322,7 +322,7 @@ namespace UsbFieldbusInterface.ViewModels
         {
             if (e != null)
             {
-                if (e.BusDeviceChangeType == FieldBusDeviceChangeType.Add)
+                if (e.BusDeviceChangeType == FieldBusDeviceChangeType.Added)
                 {
                     // Devices are matched to their segment by segment Name, while segments
                     // themselves are keyed by DeviceId. A device whose parent name matches no

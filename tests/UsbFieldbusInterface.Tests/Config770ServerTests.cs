@@ -1,5 +1,6 @@
 namespace UsbFieldbusInterface.Tests
 {
+    using System;
     using System.Drawing;
     using System.Reflection;
     using System.Windows.Forms;
@@ -32,6 +33,19 @@ namespace UsbFieldbusInterface.Tests
                 FormDriver.Pump(() => driver.Node("TT_101").Tag != null);
                 Assert.Equal(5, driver.Node("TT_101").ImageIndex);
                 Assert.Single(driver.Get<TreeView>("DevicesTreeView").Nodes[0].Nodes);
+            }
+        }
+
+        [Fact]
+        public void TheSystemMenuAboutEntryShowsTheAboutBox()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                driver.Answer = DialogResult.OK;
+                Message about = Message.Create(driver.Form.Handle, 0x112, (IntPtr)1234, IntPtr.Zero);
+                typeof(Form1).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(driver.Form, new object[] { about });
+                Assert.StartsWith("About|", driver.LastPrompt);
+                Assert.Contains("Version 1.0.9", driver.LastPrompt);
             }
         }
 

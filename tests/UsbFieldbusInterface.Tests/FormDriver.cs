@@ -14,7 +14,8 @@ namespace UsbFieldbusInterface.Tests
     internal sealed class FormDriver : IDisposable
     {
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-        private DialogResult answer = DialogResult.None;
+        private readonly System.Windows.Forms.Timer promptTimer = new System.Windows.Forms.Timer { Interval = 50 };
+        private DialogResult answer = DialogResult.No;
 
         public FormDriver()
         {
@@ -26,16 +27,19 @@ namespace UsbFieldbusInterface.Tests
             LiveList.Instance.LiveListChanges += this.Form.DeviceChanged;
             this.Form.Show();
             Pump(() => this.Node("TT_101") != null);
-            System.Windows.Forms.Timer promptTimer = new System.Windows.Forms.Timer { Interval = 50 };
-            promptTimer.Tick += this.AnswerPrompt;
-            promptTimer.Start();
+            this.promptTimer.Tick += this.AnswerPrompt;
+            this.promptTimer.Start();
         }
 
         public Form1 Form { get; private set; }
 
         /// <summary>
-        /// The answer given to the Yes/No prompts that follow, and OK to messages; None leaves
-        /// them open.
+        /// The caption and control texts of the last prompt answered.
+        /// </summary>
+        public string LastPrompt { get; private set; }
+
+        /// <summary>
+        /// The answer given to the Yes/No prompts that follow, No at first; messages get OK.
         /// </summary>
         public DialogResult Answer
         {
@@ -114,6 +118,7 @@ namespace UsbFieldbusInterface.Tests
             LiveList.Instance.LiveListChanges -= this.Form.DeviceChanged;
             this.Form.Close();
             Application.DoEvents();
+            this.promptTimer.Dispose();
         }
 
         private static TreeNode Find(TreeNodeCollection nodes, string text)
@@ -133,8 +138,13 @@ namespace UsbFieldbusInterface.Tests
         {
             foreach (Form open in Application.OpenForms)
             {
-                if (this.answer != DialogResult.None && open.Modal && open != this.Form)
+                if (open.Modal && open != this.Form)
                 {
+                    this.LastPrompt = open.Text;
+                    foreach (Control control in open.Controls)
+                    {
+                        this.LastPrompt += "|" + control.Text;
+                    }
                     foreach (Control control in open.Controls)
                     {
                         Button button = control as Button;

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Threading;
+using System.Windows.Threading;
+
+namespace UsbFieldbusInterface.Common
+{
+    /// <summary>
+    /// An ObservableCollection that raises its changes on the dispatcher of the thread it was made
+    /// on. One made on a thread without a dispatcher raises them on the changing thread.
+    /// </summary>
+    public class DispatcherObservableCollection<T> : ObservableCollection<T>
+    {
+        private readonly Dispatcher _dispatcher = Dispatcher.FromThread(Thread.CurrentThread);
+
+        protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
+        {
+            if (_dispatcher == null || _dispatcher.CheckAccess())
+            {
+                base.OnCollectionChanged(e);
+            }
+            else
+            {
+                _dispatcher.Invoke(new Action(() => base.OnCollectionChanged(e)));
+            }
+        }
+
+        protected override void OnPropertyChanged(PropertyChangedEventArgs e)
+        {
+            if (_dispatcher == null || _dispatcher.CheckAccess())
+            {
+                base.OnPropertyChanged(e);
+            }
+            else
+            {
+                _dispatcher.Invoke(new Action(() => base.OnPropertyChanged(e)));
+            }
+        }
+    }
+}
