@@ -50,10 +50,15 @@ namespace UsbFieldbusInterface.Tests
         }
 
         [Fact]
-        public void ClearEmptiesTheMessages()
+        public void RegisterLiveListEventRegistersOnceAndClearEmptiesTheMessages()
         {
             using (FormDriver driver = new FormDriver())
             {
+                driver.Click("btnRegisterLiveListEvent");
+                FormDriver.Pump(() => false, 300);
+                Assert.Single(driver.Get<TreeView>("DevicesTreeView").Nodes[0].Nodes);
+                Assert.Equal(3, driver.Node("USB770_1").Nodes.Count);
+
                 driver.Get<Label>("lbDefaultPageCmdResult").Text = "message";
                 driver.Click("btnDefaultPageClearMsg");
                 Assert.Equal("", driver.Text("lbDefaultPageCmdResult"));

@@ -30,10 +30,15 @@ namespace UsbFieldbusInterface.Tests
                 TreeNode device = driver.Node("TT_101");
                 driver.Form.StopServer(false);
                 FormDriver.Pump(() => device.Tag == null);
-                Cfg770.Start770Server(null);
                 Assert.Null(device.Tag);
                 Assert.Equal(9, device.ImageIndex);
-                Assert.NotNull(driver.Node("TT_101"));
+
+                driver.Select("TT_101");
+                driver.Call("OnDevTreeView_MouseUp", null, new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0));
+                Assert.True(driver.Get<ContextMenuStrip>("DisconnectDeviceContextMenuStrip").Visible);
+                driver.Get<ToolStripMenuItem>("removeNodeToolStripMenuItem").PerformClick();
+                Assert.Null(device.TreeView);
+                Cfg770.Start770Server(null);
             }
         }
     }
