@@ -17,25 +17,23 @@ namespace UsbFieldbusInterface.Common
 
         protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
         {
-            if (_dispatcher == null || _dispatcher.CheckAccess())
-            {
-                base.OnCollectionChanged(e);
-            }
-            else
-            {
-                _dispatcher.Invoke(new Action(() => base.OnCollectionChanged(e)));
-            }
+            Raise(() => base.OnCollectionChanged(e));
         }
 
         protected override void OnPropertyChanged(PropertyChangedEventArgs e)
         {
+            Raise(() => base.OnPropertyChanged(e));
+        }
+
+        private void Raise(Action raise)
+        {
             if (_dispatcher == null || _dispatcher.CheckAccess())
             {
-                base.OnPropertyChanged(e);
+                raise();
             }
             else
             {
-                _dispatcher.Invoke(new Action(() => base.OnPropertyChanged(e)));
+                _dispatcher.Invoke(raise);
             }
         }
     }
