@@ -202,8 +202,7 @@ namespace Velledex.FoundationFieldbus
     /// </summary>
     public class Block : Node
     {
-        private readonly List<Node> parameters = new List<Node>();
-        private readonly Parameter[][] views = new Parameter[4][];
+        private readonly List<Parameter>[] views = { new List<Parameter>(), new List<Parameter>(), new List<Parameter>(), new List<Parameter>() };
 
         internal Block(uint directoryIndex) : base(null)
         {
@@ -215,7 +214,7 @@ namespace Velledex.FoundationFieldbus
 
         public int NumberOfParameters
         {
-            get { return this.parameters.Count; }
+            get { return this.Children.Count; }
         }
 
         public TimeSpan ModeTimeout { get; set; }
@@ -275,7 +274,7 @@ namespace Velledex.FoundationFieldbus
 
         private Parameter Tag
         {
-            get { return this.parameters.Count == 0 ? null : (Parameter)this.parameters[0].Children[0]; }
+            get { return this.Children.Count == 0 ? null : (Parameter)this.Children[0].Children[0]; }
         }
 
         /// <summary>
@@ -289,7 +288,7 @@ namespace Velledex.FoundationFieldbus
 
         public Node GetParameterByIndex(int relIndex)
         {
-            return relIndex >= 0 && relIndex < this.parameters.Count ? this.parameters[relIndex] : null;
+            return relIndex >= 0 && relIndex < this.Children.Count ? this.Children[relIndex] : null;
         }
 
         /// <summary>
@@ -301,30 +300,32 @@ namespace Velledex.FoundationFieldbus
             {
                 return null;
             }
-            return new View("VIEW_" + view, this.views[view - 1]);
+            return new View("VIEW_" + view, this.views[view - 1].ToArray());
         }
 
         internal void AddParameter(Node parameter, params int[] inViews)
         {
-            parameter.OdIndex = (int)this.DirectoryIndex + this.parameters.Count;
+            parameter.OdIndex = (int)this.DirectoryIndex + this.Children.Count;
             this.Add(parameter);
-            this.parameters.Add(parameter);
             foreach (int view in inViews)
             {
-                Parameter[] members = parameter is Parameter
-                    ? new[] { (Parameter)parameter }
-                    : new List<Node>(parameter.Children).ConvertAll(n => (Parameter)n).ToArray();
-                Parameter[] old = this.views[view - 1] ?? new Parameter[0];
-                Parameter[] all = new Parameter[old.Length + members.Length];
-                old.CopyTo(all, 0);
-                members.CopyTo(all, old.Length);
-                this.views[view - 1] = all;
+                if (parameter is Parameter)
+                {
+                    this.views[view - 1].Add((Parameter)parameter);
+                }
+                else
+                {
+                    foreach (Node member in parameter.Children)
+                    {
+                        this.views[view - 1].Add((Parameter)member);
+                    }
+                }
             }
         }
 
         private Parameter ModeMember(int subIndex)
         {
-            return (Parameter)this.parameters[5].Children[subIndex];
+            return (Parameter)this.Children[5].Children[subIndex];
         }
     }
 
