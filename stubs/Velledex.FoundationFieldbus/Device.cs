@@ -1,5 +1,6 @@
 // Stand-in for the vendor library Velledex.FoundationFieldbus: a simulated field device and
-// the commissioning call. Every change is reported on the live list as a real bus would.
+// the commissioning call. Every change is reported on the live list as a real bus would; a new
+// tag or address comes back as the same device added again.
 namespace Velledex.FoundationFieldbus
 {
     using System.Threading;
@@ -91,14 +92,14 @@ namespace Velledex.FoundationFieldbus
                 throw new FieldbusException("No default address is free on segment " + this.Segment.Name + ".");
             }
             this.Address = address;
-            LiveList.Instance.Report(this, ChangeType.DeviceUpdated);
+            LiveList.Instance.Report(this, ChangeType.DeviceAdded);
         }
 
         public void ClearPdTag()
         {
             Simulation.CheckServer(false);
             this.tag = "";
-            LiveList.Instance.Report(this, ChangeType.DeviceUpdated);
+            LiveList.Instance.Report(this, ChangeType.DeviceAdded);
         }
 
         /// <summary>
@@ -120,7 +121,7 @@ namespace Velledex.FoundationFieldbus
                 throw new FieldbusDuplicateNameException("PD tag " + pdTag + " is already used on segment " + this.Segment.Name + ".");
             }
             this.tag = pdTag;
-            LiveList.Instance.Report(this, ChangeType.DeviceUpdated);
+            LiveList.Instance.Report(this, ChangeType.DeviceAdded);
         }
 
         /// <summary>
@@ -155,7 +156,7 @@ namespace Velledex.FoundationFieldbus
         {
             this.tag = pdTag;
             this.Address = address;
-            LiveList.Instance.Report(this, ChangeType.DeviceUpdated);
+            LiveList.Instance.Report(this, ChangeType.DeviceAdded);
         }
     }
 

@@ -167,12 +167,14 @@ namespace Velledex.FoundationFieldbus
 
     /// <summary>
     /// Reports hosts, segments and devices as they come, go and change, in order, on its own
-    /// worker thread.
+    /// worker thread. Changes found while no handler is attached wait for the first one.
     /// </summary>
     public sealed class LiveList
     {
         private static readonly LiveList instance = new LiveList();
         private readonly BlockingCollection<LiveListEventArgs> changes = new BlockingCollection<LiveListEventArgs>();
+        private readonly ManualResetEventSlim attached = new ManualResetEventSlim(false);
+        private EventHandler<LiveListEventArgs> liveListChanges;
 
         private LiveList()
         {
@@ -187,7 +189,28 @@ namespace Velledex.FoundationFieldbus
             get { return instance; }
         }
 
-        public event EventHandler<LiveListEventArgs> LiveListChanges;
+        public event EventHandler<LiveListEventArgs> LiveListChanges
+        {
+            add
+            {
+                lock (this.attached)
+                {
+                    this.liveListChanges += value;
+                    this.attached.Set();
+                }
+            }
+            remove
+            {
+                lock (this.attached)
+                {
+                    this.liveListChanges -= value;
+                    if (this.liveListChanges == null)
+                    {
+                        this.attached.Reset();
+                    }
+                }
+            }
+        }
 
         internal void Report(IPhysicalDevice device, ChangeType change)
         {
@@ -229,11 +252,12 @@ namespace Velledex.FoundationFieldbus
         {
             foreach (LiveListEventArgs change in this.changes.GetConsumingEnumerable())
             {
-                EventHandler<LiveListEventArgs> handler = this.LiveListChanges;
-                if (handler != null)
+                EventHandler<LiveListEventArgs> handler;
+                while ((handler = this.liveListChanges) == null)
                 {
-                    handler(this, change);
+                    this.attached.Wait();
                 }
+                handler(this, change);
             }
         }
     }
