@@ -24,8 +24,10 @@ namespace UsbFieldbusInterface.Tests
                 Cfg770.Start770Server(null);
             }
             this.Form = new Form1();
-            LiveList.Instance.LiveListChanges += this.Form.DeviceChanged;
             this.Form.Show();
+            // Attached once the form has its window: changes left from an earlier test then reach
+            // it through BeginInvoke, not on the live list's thread.
+            LiveList.Instance.LiveListChanges += this.Form.DeviceChanged;
             Pump(() => this.Node("TT_101") != null);
             this.promptTimer.Tick += this.AnswerPrompt;
             this.promptTimer.Start();
