@@ -2,17 +2,11 @@ namespace UsbFieldbusInterface.Tests
 {
     using System.Threading;
     using System.Windows.Forms;
-    using Velledex.FoundationFieldbus;
     using Xunit;
 
     [Collection("Config770")]
     public class Config770SegmentTests
     {
-        private static Segment Segment
-        {
-            get { return (Segment)Host.LocalHost().Children[0]; }
-        }
-
         [Fact]
         public void CfgTabShowsTheSegmentAndApplyProvidesPower()
         {
@@ -21,7 +15,7 @@ namespace UsbFieldbusInterface.Tests
                 driver.SelectTab("SegmentConfigTabControl", "CfgTabPage");
                 driver.Select("USB770_1");
                 Assert.True(driver.Get<Panel>("SegmentConfigPanel").Visible);
-                Assert.Equal(Segment.DeviceId, driver.Text("lbConfigSegmentDeviceID"));
+                Assert.Equal(FormDriver.Segment.DeviceId, driver.Text("lbConfigSegmentDeviceID"));
                 Assert.Equal("252", driver.Text("lbConfigSegmentAddress"));
                 Assert.Equal("252", driver.Text("lbConfigLASAddress"));
                 Assert.Equal("2.4.1", driver.Text("lbHostsackVersion"));
@@ -29,9 +23,9 @@ namespace UsbFieldbusInterface.Tests
                 driver.Answer = DialogResult.Yes;
                 driver.Get<CheckBox>("cBPowerSegment").Checked = true;
                 driver.Click("btnConfigApply");
-                Assert.True(Segment.IsPowerSegment());
+                Assert.True(FormDriver.Segment.IsPowerSegment());
                 Assert.Equal("Restarted the USB FF HSE Server.", driver.Text("lbConfigSegmentResult"));
-                Segment.SetPowerSegment(false);
+                FormDriver.Segment.SetPowerSegment(false);
             }
         }
 
@@ -49,9 +43,9 @@ namespace UsbFieldbusInterface.Tests
                 driver.Answer = DialogResult.Yes;
                 slotTime.Value = 9;
                 driver.Click("btnCfgAPageApply");
-                Assert.Equal(9, Segment.GetSlotTime());
-                Assert.Equal(182, Segment.GetNumberOfUnpolledNodes());
-                Segment.SetCfgToDefault();
+                Assert.Equal(9, FormDriver.Segment.GetSlotTime());
+                Assert.Equal(182, FormDriver.Segment.GetNumberOfUnpolledNodes());
+                FormDriver.Segment.SetCfgToDefault();
             }
         }
 

@@ -49,11 +49,19 @@ namespace UsbFieldbusInterface.Tests
         }
 
         /// <summary>
+        /// The stand-in's local segment.
+        /// </summary>
+        public static Segment Segment
+        {
+            get { return (Segment)Host.LocalHost().Children[0]; }
+        }
+
+        /// <summary>
         /// The stand-in's device with that tag on the local segment.
         /// </summary>
         public static Device Device(string tag)
         {
-            return (Device)Host.LocalHost().Children[0].GetChild(tag);
+            return (Device)Segment.GetChild(tag);
         }
 
         public static void Pump(Func<bool> done, int milliseconds = 10000)

@@ -12,11 +12,6 @@ namespace UsbFieldbusInterface.Tests
     [Collection("Config770")]
     public class ModelsTests
     {
-        private static Segment Segment
-        {
-            get { return (Segment)Host.LocalHost().Children[0]; }
-        }
-
         [Fact]
         public void PdTagKeepsThirtyTwoCharactersAndRefusesMore()
         {
@@ -70,12 +65,12 @@ namespace UsbFieldbusInterface.Tests
         public void SegmentShowsItsHostStackVersionAndSerialNumberUnderTheirLabels()
         {
             Cfg770.Start770Server(null);
-            FieldbusSegment segment = new FieldbusSegment { ASegment = Segment };
+            FieldbusSegment segment = new FieldbusSegment { ASegment = FormDriver.Segment };
             segment.GetSegmentPowerNHoststackInfoNOtherInfo();
             Assert.Equal("Hoststack Version: 2.4.1; Hoststack Serial Number: HS0001", segment.LbHostsackVersion);
-            Assert.Equal("Device ID: " + Segment.DeviceId + "; Address: 252; LAS Address: 252", segment.LbConfigSegmentDeviceId);
-            Assert.Equal(0, Segment.GetNumberOfUnpolledNodes());
-            Segment.SetCfgToDefault();
+            Assert.Equal("Device ID: " + FormDriver.Segment.DeviceId + "; Address: 252; LAS Address: 252", segment.LbConfigSegmentDeviceId);
+            Assert.Equal(0, FormDriver.Segment.GetNumberOfUnpolledNodes());
+            FormDriver.Segment.SetCfgToDefault();
         }
 
         [Fact]
