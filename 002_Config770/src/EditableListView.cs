@@ -52,8 +52,8 @@ namespace Config770
         }
         private void EditKeyPress(object sender, KeyPressEventArgs e)
         {
-            // Enter (13) commits the text to the selected cell; Escape (27) hides the box without
-            // writing anything here.
+            // Enter (13) commits the text to the selected cell; Escape (27) puts the cell's text
+            // back into the box before hiding it, so the LostFocus commit writes the old value.
             if ((int)e.KeyChar == 13)
             {
                 listItem.SubItems[subItemSelected].Text = editBox.Text;
@@ -63,6 +63,7 @@ namespace Config770
 
             if ((int)e.KeyChar == 27)
             {
+                editBox.Text = listItem.SubItems[subItemSelected].Text;
                 editBox.Hide();
             }
         }

@@ -538,6 +538,7 @@ namespace Config770
 			catch (InvalidCastException)
 			{
 				msg = "Error: Unable to cast the value:" + valueString + retMsgTail;
+				bFocus = false;
 			}
 			catch (OverflowException)
 			{
@@ -1031,7 +1032,7 @@ namespace Config770
                                 // Cache entries have the form "segment*deviceId*class". Any stale
                                 // entry for this device is dropped before the new class is
                                 // recorded.
-                                foreach (string dev in devicesCollection)
+                                foreach (string dev in devicesCollection.ToArray())
                                 {
                                     if (dev.StartsWith(SegmentName + "*" + DeviceId))
                                     {
@@ -1074,8 +1075,9 @@ namespace Config770
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Failed to change the device class. " + ex.Message, "USB FF Interface", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

@@ -161,13 +161,18 @@ namespace Config770
                         selectedBlock.SetMode(cachedTargetMode | BlockModes.Manual, BlockModes.Manual);
                         bManualWasChanged = true;
                     }
-                    selectedBlock.Name = newName;
-
-                    if (bManualWasChanged)
+                    try
                     {
-                        // Puts back the target mode that was cached before the rename. If the
-                        // rename throws, this line is skipped and the block is left in Manual.
-                        selectedBlock.TargetMode = cachedTargetMode;
+                        selectedBlock.Name = newName;
+                    }
+                    finally
+                    {
+                        if (bManualWasChanged)
+                        {
+                            // Puts back the target mode that was cached before the rename, also
+                            // when the rename throws, so the block is not left in Manual.
+                            selectedBlock.TargetMode = cachedTargetMode;
+                        }
                     }
 
                     lbBlockAttrPageResult.Text = "Set Block PD Tag successfully.";
@@ -558,7 +563,7 @@ namespace Config770
                     {
                         // Need restart the host stack for the change to take into effect.
                         result = ReStartServer();
-                        if (bGetValueSuccessful)
+                        if (result.IsSuccess)
                         {
                             lbConfigSegmentResult.Text = "Restarted the USB FF HSE Server.";
                         }
@@ -652,6 +657,7 @@ namespace Config770
                         LocalDeviceInfo device_info = null;
                         int nodeAddress = 0;
                         bool bIsPowerSegment = false;
+                        bool bIsLinkMaster = false;
                         bool bGetValueSuccessful = false;
                         int LinkMasterAddress = 0;
                         this.Cursor = Cursors.WaitCursor;
@@ -661,10 +667,10 @@ namespace Config770
                             device_info = selectedSegment.GetDeviceInfo();
                             nodeAddress = selectedSegment.GetNodeAddress();
                             bIsPowerSegment = selectedSegment.IsPowerSegment();
-                            // The result is thrown away. The call only lets a failure show up
-                            // before any value is shown, and the link-master checkbox is set to
-                            // unchecked further down.
-                            selectedSegment.IsLinkMaster();
+                            // Read with the other values, so a failure shows up before any
+                            // value is shown. The link-master checkbox is set from it further
+                            // down, and Apply compares the two.
+                            bIsLinkMaster = selectedSegment.IsLinkMaster();
                             bGetValueSuccessful = true;
                         }
                         catch (System.IO.IOException ioe)
@@ -696,7 +702,7 @@ namespace Config770
                         {
                             lbHostsackVersion.Text = device_info.HostStackVersion;
                             lbHoststackSerialNumber.Text = device_info.HostStackSerialNumber;
-                            cbPrimaryLinkMaster.Checked = false;
+                            cbPrimaryLinkMaster.Checked = bIsLinkMaster;
 
                             if (LinkMasterAddress == 0)
                             {
@@ -712,7 +718,7 @@ namespace Config770
                             if (Cfg770.IsVisitorAddress(nodeAddress) == false)
                             {
                                 comboBoxSegmentAvailableNodeAddress.Enabled = false;
-                                rbFixedAddr.Checked = false;
+                                rbFixedAddr.Checked = true;
                             }
                             else
                             {
@@ -876,14 +882,23 @@ namespace Config770
 
                 lbCfgASegName.Text = selectedSegment.Name;
                 lbConfigSegmentResult.Text = "Please wait until it is finished.";
-                // This call is outside any try block, so an exception from it is not caught here.
-                // The same holds for the restart below.
-                CmdResult result = selectedSegment.SetCfgToDefault();
-
-                // A failure with a null description falls through and still restarts the server.
-                if (result.IsSuccess == false && result.Description != null)
+                // The restart below catches its own exceptions.
+                CmdResult result = null;
+                try
                 {
-                    lbConfigSegmentResult.Text = result.Description;
+                    result = selectedSegment.SetCfgToDefault();
+                }
+                catch (FieldbusException fbException)
+                {
+                    lbConfigSegmentResult.Text = fbException.Message;
+                    return;
+                }
+
+                // A failure without a description is reported too, and the server is not
+                // restarted.
+                if (result.IsSuccess == false)
+                {
+                    lbConfigSegmentResult.Text = result.Description ?? "Failed to Set Default Network Parameters.";
                     return;
                 }
 

@@ -515,8 +515,8 @@ namespace Config770
         }
 
 		/// <summary>
-		/// The result Description holds the outcome text. It is empty on success and also stays
-		/// empty when an exception is caught and logged.
+		/// The result Description holds the outcome text. It is empty on success; a caught
+		/// exception is logged and its message becomes the Description.
 		/// </summary>
 		public CmdResult OnCommissionDevice_Click(string newDevPDTag, int newDevAddress)
 		{
@@ -583,16 +583,19 @@ namespace Config770
 					catch (FieldbusException fbe)
 					{
 						writer.WriteLine(DateTime.Now.ToString() + " : deviceAttributePage.CS - OnCommissionDevice_Click() - fieldbusException - " + fbe.Message);
+						commissionDeviceResult.Description = fbe.Message;
 					}
 
 					catch (NotSupportedException ex)
 					{
 						writer.WriteLine(DateTime.Now.ToString() + " : deviceAttributePage.CS - OnCommissionDevice_Click() - NotSupportedException - " + ex.Message);
+						commissionDeviceResult.Description = ex.Message;
 					}
 
 					catch (ArgumentException e)
 					{
 						writer.WriteLine(DateTime.Now.ToString() + " : deviceAttributePage.CS - OnCommissionDevice_Click() - ArgumentException - " + e.Message);
+						commissionDeviceResult.Description = e.Message;
 					}
 				}
 			}
@@ -712,16 +715,17 @@ namespace Config770
 						return applyDevicePDTagResult;
 					}
 
+					// The duplicate check runs for tagged and untagged devices alike.
+					if (((Device)((Segment)device.Parent).GetChild(myDevPDTag)) != null)
+					{
+						applyDevicePDTagResult.Description = device.GetPath() + ". Duplicate Device PD Tag.";
+						return applyDevicePDTagResult;
+					}
+
 					// A tagged device must have its tag cleared, and be seen again as untagged,
-					// before the new tag is set. The duplicate check runs only in this path.
+					// before the new tag is set.
 					if (!device.Name.Equals("--- NO TAG ---"))
 					{
-						if (((Device)((Segment)device.Parent).GetChild(myDevPDTag)) != null)
-						{
-							applyDevicePDTagResult.Description = device.GetPath() + ". Duplicate Device PD Tag.";
-							return applyDevicePDTagResult;
-						}
-
 						device.ClearPdTag();
 						// Resets the wait counter before waiting for the device to reappear with
 						// the placeholder tag at its current address.
@@ -780,15 +784,15 @@ namespace Config770
 
                     lbDeviceAttrPageCmdResult.Text = "Setting device's PD Tag ...";
 
+                    if (((Device)((Segment)device.Parent).GetChild(myDevPDTag)) != null)
+                    {
+                        lbDeviceAttrPageCmdResult.Text = device.GetPath() + ". Duplicate Device PD Tag.";
+                        return;
+                    }
+
                     // The same clear-then-set sequence as the CmdResult variant.
                     if (!device.Name.Equals("--- NO TAG ---"))
                     {
-                        if (((Device)((Segment)device.Parent).GetChild(myDevPDTag)) != null)
-                        {
-                            lbDeviceAttrPageCmdResult.Text = device.GetPath() + ". Duplicate Device PD Tag.";
-                            return;
-                        }
-
                         device.ClearPdTag();
                         device.waitCount = 0;
                         device.WaitForDevice(device.DeviceId, "--- NO TAG ---", false, device.Address);
@@ -925,7 +929,7 @@ namespace Config770
 				// These are set even when the block listing failed, so the page is always left
 				// ready to start.
 				NUpDownMonitorBlockIndex.Minimum = 0;
-				NUpDownMonitorBlockIndex.Maximum = 65635;
+				NUpDownMonitorBlockIndex.Maximum = 65535;
 				NUpDownMonitorBlockIndex.Value = 0;
 
 				btnMonitorStart.Enabled = true;

@@ -46,9 +46,9 @@ namespace Config770
                 // Read block index from the panel
                 Int32 index = Decimal.ToInt32(this.NUpDownMonitorBlockIndex.Value);
 
-                // Read block name from the combo box.
+                // Read block name from the combo box. With no block selected the name stays null.
                 int itemIndex = this.comboBoxBlockName.SelectedIndex;
-                String itemName = this.comboBoxBlockName.Items[itemIndex].ToString();
+                String itemName = itemIndex < 0 ? null : this.comboBoxBlockName.Items[itemIndex].ToString();
 
                 String ErrMsgTag = "\nAdd monitor Block Index error.";
                 String CmdMsg = "Add Monitor Block Index successfully";
@@ -459,9 +459,9 @@ namespace Config770
                 {
                     bool bLog = false;
                     bool bSaveData = this.cbMonitorBlockIndexLog.Checked;
-                    String fileName = this.tbMonitorDataFileName.Text;
-                    // Logging needs both the check box and a non-empty name. Unlike the start
-                    // handler, this name is not trimmed.
+                    String fileName = this.tbMonitorDataFileName.Text.Trim();
+                    // Logging needs both the check box and a non-empty name, trimmed as in the
+                    // start handler.
                     if (bSaveData && fileName.Length != 0)
                     {
                         // If the log file was deleted after start, monitoring stops instead of
@@ -550,7 +550,7 @@ namespace Config770
 
         /// <summary>
         /// Resets the device panel for the selected device. The index control is reset to 0 and
-        /// limited to the range 0 to 65635.
+        /// limited to the range 0 to 65535.
         /// </summary>
         private void UpdateDevicePanel()
         {
@@ -572,7 +572,7 @@ namespace Config770
                 // new range.
                 this.NUpDownVfdIndex.Value = 0;
                 this.NUpDownVfdIndex.Minimum = 0;
-                this.NUpDownVfdIndex.Maximum = 65635;
+                this.NUpDownVfdIndex.Maximum = 65535;
             }
         }
 
@@ -961,8 +961,7 @@ namespace Config770
                 pArray = list[i] as ParameterArray;
                 pRecord = list[i] as ParameterRecord;
 
-                // A blank separator row goes before an entry once bFirstEntry has been cleared.
-                // Only the plain-parameter branch clears it.
+                // A blank separator row goes before every entry but the first.
                 if (!bFirstEntry)
                 {
                     this.lvVfdIndexAttr.AddEmptyRow();
@@ -974,7 +973,6 @@ namespace Config770
                     numOfElements = "NumOfElements: 1";
                     this.lvVfdIndexAttr.AddListItem(index, numOfElements);
                     ReadVfdIndex(param);
-                    bFirstEntry = false;
                 }
                 else if (pArray != null)
                 {
@@ -994,6 +992,7 @@ namespace Config770
                 {
                     throw new FieldbusException(String.Format("Unhandled data type {0},\n{1} in reading the Vfd Index.", list[i].Name, list[i].ToString()));
                 }
+                bFirstEntry = false;
             }
             // The count shown is the number of list entries, not the total number of value rows.
             this.lbVfdIndexNumOfElements.Text = numOfChildren.ToString();
@@ -1139,6 +1138,7 @@ namespace Config770
             catch (System.InvalidCastException)
             {
                 CmdMsg = "Error: Unable to cast the value:" + newValue + ErrMsgTag;
+                bSuccess = false;
             }
             catch (System.OverflowException)
             {

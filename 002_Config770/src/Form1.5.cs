@@ -47,6 +47,8 @@ namespace Config770
             InitializeComponent();
 
             noDeviceDetectedTimer.Interval = 35000;
+            // The warning box is shown on the form's thread, not on a pool thread under the lock.
+            noDeviceDetectedTimer.SynchronizingObject = this;
             noDeviceDetectedTimer.Elapsed += new System.Timers.ElapsedEventHandler(NoDeviceDetectedTimer_Elapsed);
 
             monitorBlockIndexTimer.Interval = 1000;
@@ -578,8 +580,8 @@ namespace Config770
             onLoad(sender, e);
 
             // onLoad disposes the form when another instance is found, so IsDisposed is the signal
-            // used here. GetInstance would create a new form if DefInstance were null.
-            if (GetInstance.IsDisposed)
+            // used here. DefInstance is read directly: GetInstance would replace a disposed form.
+            if (DefInstance.IsDisposed)
                 cmdResult.Description = "Another instance of the application is already running. Or failed to register the LiveList event.";
             else
                 cmdResult.Description = "";
@@ -597,6 +599,7 @@ namespace Config770
             { 
                 System.Windows.Forms.MessageBox.Show("Another instance of the application is already running!!!"); 
                 GetInstance.Dispose(); 
+                return;
             } 
             
             try

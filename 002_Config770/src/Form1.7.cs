@@ -251,15 +251,15 @@ namespace Config770
                 catch (System.ArgumentException argEx)
                 {
                     string errMsg = "Add Device Failed. ArgumentException message: " + argEx.Message;
+                    MessageBox.Show(errMsg, "Add Device Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
                 catch (InvalidOperationException opEx)
                 {
                     string errMsg = "Add Device Failed. InvalidOperationException message:" + opEx.Message;
+                    MessageBox.Show(errMsg, "Add Device Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
                 catch (Exception e)
                 {
-                    // Only exceptions other than the two above reach the user; those two are
-                    // dropped without display.
                     MessageBox.Show(e.Message);
                 }
             }

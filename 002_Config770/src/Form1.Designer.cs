@@ -606,7 +606,6 @@ namespace Config770 {
             this.cbPrimaryLinkMaster.Text = "Primary Link Master";
             this.cbPrimaryLinkMaster.UseVisualStyleBackColor = true;
             this.cbPrimaryLinkMaster.Visible = false;
-            this.cbPrimaryLinkMaster.CheckedChanged += new System.EventHandler(this.OnDefaultPageStartServer_Click);
             // 
             // rbFixedAddr
             //

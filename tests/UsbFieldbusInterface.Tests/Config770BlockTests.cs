@@ -75,6 +75,7 @@ namespace UsbFieldbusInterface.Tests
                 driver.Get<TextBox>("tbBlockName").Text = "RB_PT_102";
                 driver.Click("btnBlockSetPDTag");
                 Assert.StartsWith("Block tag RB_PT_102 is already used", driver.Text("lbBlockAttrPageResult"));
+                Assert.Equal((BlockModes)0x08, block.TargetMode);
 
                 driver.Get<TextBox>("tbBlockName").Text = "TB_PT_102";
                 driver.Click("btnBlockSetPDTag");
@@ -107,7 +108,14 @@ namespace UsbFieldbusInterface.Tests
             {
                 driver.Select("TT_101");
                 driver.SelectTab("DeviceTabControl", "MonitorBlockIndexPage");
-                Assert.Equal(3, driver.Get<ComboBox>("comboBoxBlockName").Items.Count);
+                ComboBox blocks = driver.Get<ComboBox>("comboBoxBlockName");
+                Assert.Equal(3, blocks.Items.Count);
+                blocks.SelectedIndex = -1;
+                driver.Click("btnMonitorAddIndex");
+                Assert.Equal("Failed to get block name in combo box.", driver.Text("lbMonitorCmdResult"));
+                Assert.True(driver.Get<Button>("btnMonitorAddIndex").Enabled);
+
+                blocks.SelectedIndex = 0;
                 driver.Get<NumericUpDown>("NUpDownMonitorBlockIndex").Value = 6;
                 driver.Click("btnMonitorAddIndex");
                 ListView list = driver.Get<ListView>("lvMonitorBlockIndex");

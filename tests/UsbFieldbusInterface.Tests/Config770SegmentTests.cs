@@ -24,8 +24,17 @@ namespace UsbFieldbusInterface.Tests
                 driver.Get<CheckBox>("cBPowerSegment").Checked = true;
                 driver.Click("btnConfigApply");
                 Assert.True(FormDriver.Segment.IsPowerSegment());
+                Assert.True(FormDriver.Segment.IsLinkMaster());
                 Assert.Equal("Restarted the USB FF HSE Server.", driver.Text("lbConfigSegmentResult"));
                 FormDriver.Segment.SetPowerSegment(false);
+
+                FormDriver.Segment.SetNodeAddress(30);
+                FormDriver.Pump(() => driver.Node("USB770_1").Tag != null);
+                driver.Select("TT_101");
+                driver.Select("USB770_1");
+                Assert.True(driver.Get<RadioButton>("rbFixedAddr").Checked);
+                Assert.False(driver.Get<RadioButton>("rbVisitorAddr").Checked);
+                FormDriver.Segment.SetNodeAddress(252);
             }
         }
 

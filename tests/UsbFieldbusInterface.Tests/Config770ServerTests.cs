@@ -110,7 +110,7 @@ namespace UsbFieldbusInterface.Tests
         }
 
         [Fact]
-        public void TheEditBoxSpansTheValueColumn()
+        public void TheEditBoxSpansTheValueColumnAndEscapeKeepsTheValue()
         {
             using (FormDriver driver = new FormDriver())
             {
@@ -125,6 +125,13 @@ namespace UsbFieldbusInterface.Tests
                 typeof(EditableListView).GetMethod("ELVDoubleClick", flags).Invoke(list, new object[] { null, null });
                 TextBox editBox = (TextBox)typeof(EditableListView).GetField("editBox", flags).GetValue(list);
                 Assert.Equal(new[] { 150, 200 }, new[] { editBox.Left, editBox.Width });
+
+                string value = list.Items[0].SubItems[1].Text;
+                editBox.Text = "9";
+                typeof(EditableListView).GetMethod("EditKeyPress", flags).Invoke(list, new object[] { editBox, new KeyPressEventArgs((char)27) });
+                list.Focus();
+                Application.DoEvents();
+                Assert.Equal(value, list.Items[0].SubItems[1].Text);
             }
         }
     }

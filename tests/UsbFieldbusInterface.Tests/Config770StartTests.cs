@@ -1,5 +1,6 @@
 namespace UsbFieldbusInterface.Tests
 {
+    using System.Threading;
     using System.Windows.Forms;
     using Velledex.FoundationFieldbus;
     using Xunit;
@@ -39,6 +40,22 @@ namespace UsbFieldbusInterface.Tests
                 driver.Get<ToolStripMenuItem>("removeNodeToolStripMenuItem").PerformClick();
                 Assert.Null(device.TreeView);
                 Cfg770.Start770Server(null);
+            }
+        }
+
+        [Fact]
+        public void TheNoDeviceWarningShowsOnTheFormsThread()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                System.Timers.Timer timer = driver.Get<System.Timers.Timer>("noDeviceDetectedTimer");
+                int shownOn = 0;
+                timer.Elapsed += (sender, e) => shownOn = Thread.CurrentThread.ManagedThreadId;
+                timer.Interval = 100;
+                timer.Start();
+                FormDriver.Pump(() => shownOn != 0, 5000);
+                Assert.Equal("USB FF Interface|OK", driver.LastPrompt);
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, shownOn);
             }
         }
     }
