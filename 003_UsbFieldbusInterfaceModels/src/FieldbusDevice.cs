@@ -29,10 +29,10 @@ namespace UsbFieldbusInterface.Models
             get => _devImagePath;
             set
             {
-                // The value is combined with the assembly file path, including the file name, so
-                // "img.png" gives "...\\App.exe\\img.png". A rooted value replaces the whole path
-                // instead. Null throws from Path.Combine.
-                string fullPath = Path.Combine(Assembly.GetExecutingAssembly().Location, value);
+                // The value is combined with the assembly's folder, so "img.png" gives
+                // "...\\bin\\img.png". A rooted value replaces the whole path instead. Null throws
+                // from Path.Combine.
+                string fullPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), value);
                 _devImagePath = fullPath;
                 this.RaisePropertyChanged(() => DevImagePath);
             }

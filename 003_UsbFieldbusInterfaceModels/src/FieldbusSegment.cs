@@ -55,7 +55,7 @@ namespace UsbFieldbusInterface.Models
             get => _segImagePath;
             set
             {
-                string fullPath = Path.Combine(Assembly.GetExecutingAssembly().Location, value);
+                string fullPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), value);
                 _segImagePath = fullPath;
                 this.RaisePropertyChanged(() => SegImagePath);
             }
@@ -266,6 +266,12 @@ namespace UsbFieldbusInterface.Models
                             MessageBox.Show(rst.Description, "USB FF HSE Server",
                              MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     }
+                    else
+                    {
+                        // A stopped server takes the new power setting when it starts, so the
+                        // flag stays as set.
+                        needRestartServer = true;
+                    }
                 }
                 else if (rst != null && rst.Description != null)
                 {
@@ -275,7 +281,7 @@ namespace UsbFieldbusInterface.Models
                 }
             }
 
-            //reset ProvidePower back if server not restarted
+            //reset ProvidePower back if the new setting was not taken
             if (needRestartServer == false)
             {
 

@@ -112,7 +112,7 @@ namespace UsbFieldbusInterface.Models
         {
             string apiVer = Cfg770.GetAPIVersion();
             int index = apiVer.LastIndexOf(".0", StringComparison.Ordinal);
-            if (index > 0)
+            if (index > 0 && index == apiVer.Length - 2)
             {
                 apiVer = apiVer.Substring(0, index);
             }
@@ -309,14 +309,16 @@ namespace UsbFieldbusInterface.Models
                 }
             }
 
-            // A new thread runs for each change, with no join or ordering. The older interface and
-            // this scanner may handle successive changes in any order. The fields keep only the
-            // latest threads.
+            // Two threads run for each change, the older interface and this scanner side by side.
+            // Both are joined before the next change is taken, so changes are handled in the order
+            // they come.
             _oldInterfaceDeviceChangedThread = new System.Threading.Thread(() => oldInterfaceInst.DeviceChanged(sender, e));
             _oldInterfaceDeviceChangedThread.Start();
 
             _deviceChangedThread = new System.Threading.Thread(() => FieldbusServiceScanner_DeviceChanged(e));
             _deviceChangedThread.Start();   
+            _oldInterfaceDeviceChangedThread.Join();
+            _deviceChangedThread.Join();
         }
 
         private void FieldbusServiceScanner_DeviceChanged(LiveListEventArgs e)

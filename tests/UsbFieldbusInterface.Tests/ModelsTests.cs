@@ -1,6 +1,11 @@
 namespace UsbFieldbusInterface.Tests
 {
+    using System;
     using System.Collections.Generic;
+    using System.Diagnostics;
+    using System.IO;
+    using Config770;
+    using Microsoft.Win32;
     using UsbFieldbusInterface.Models;
     using Velledex.FoundationFieldbus;
     using Xunit;
@@ -40,6 +45,32 @@ namespace UsbFieldbusInterface.Tests
         }
 
         [Fact]
+        public void LoadingBesideAnotherCopyReportsItAndRegistersNothing()
+        {
+            string copy = Path.Combine(Path.GetTempPath(), "Config770");
+            File.Copy("/bin/sleep", copy, true);
+            string key = Cfg770.registryPath + "1.0.9\\HSE Service";
+            Process[] others = new Process[2];
+            using (FormDriver driver = new FormDriver())
+            {
+                for (int i = 0; i < others.Length; i++)
+                {
+                    others[i] = Process.Start(new ProcessStartInfo(copy, "30") { UseShellExecute = false });
+                }
+                Registry.SetValue(key, "HSE_SEGMENT_LINK_MASTER", true);
+                Form1.GetInstance = driver.Form;
+                ControlsTextModel controlsText = new ControlsTextModel();
+                new FieldbusServiceScanner(controlsText).LoadOldForm1();
+                Assert.StartsWith("Another instance of the application is already running.", controlsText.StatusText);
+                Assert.True(Convert.ToBoolean(Registry.GetValue(key, "HSE_SEGMENT_LINK_MASTER", false)));
+            }
+            foreach (Process other in others)
+            {
+                other.Kill();
+            }
+        }
+
+        [Fact]
         public void ApplyingAPdTagChangesTheSelectedDevice()
         {
             ControlsTextModel controlsText = new ControlsTextModel();
@@ -59,13 +90,18 @@ namespace UsbFieldbusInterface.Tests
             Assert.EndsWith("Duplicate Device PD Tag.", controlsText.StatusText);
 
             scanner.OnDevicePDTagApply_Click("TT_101");
+
+            scanner.SetSelectedDeviceInDeviceWindow(FormDriver.Device("--- NO TAG ---"));
+            scanner.OnDevicePDTagApply_Click("PT_102");
+            Assert.EndsWith("Duplicate Device PD Tag.", controlsText.StatusText);
         }
 
         [Fact]
         public void SegmentShowsItsHostStackVersionAndSerialNumberUnderTheirLabels()
         {
             Cfg770.Start770Server(null);
-            FieldbusSegment segment = new FieldbusSegment { ASegment = FormDriver.Segment };
+            FieldbusSegment segment = new FieldbusSegment { ASegment = FormDriver.Segment, SegImagePath = "modem.ico" };
+            Assert.Equal(Path.Combine(Path.GetDirectoryName(typeof(FieldbusSegment).Assembly.Location), "modem.ico"), segment.SegImagePath);
             segment.GetSegmentPowerNHoststackInfoNOtherInfo();
             Assert.Equal("Hoststack Version: 2.4.1; Hoststack Serial Number: HS0001", segment.LbHostsackVersion);
             Assert.Equal("Device ID: " + FormDriver.Segment.DeviceId + "; Address: 252; LAS Address: 252", segment.LbConfigSegmentDeviceId);
@@ -78,7 +114,8 @@ namespace UsbFieldbusInterface.Tests
         {
             FieldbusServiceScanner scanner = new FieldbusServiceScanner(new ControlsTextModel());
             scanner.TryStartDeviceIdentification();
-            FieldbusDevice device = new FieldbusDevice { DeviceName = "TT_101", FfDevice = FormDriver.Device("TT_101") };
+            FieldbusDevice device = new FieldbusDevice { DeviceName = "TT_101", FfDevice = FormDriver.Device("TT_101"), DevImagePath = "device.ico" };
+            Assert.Equal(Path.Combine(Path.GetDirectoryName(typeof(FieldbusDevice).Assembly.Location), "device.ico"), device.DevImagePath);
             scanner.SetSelectedDeviceInDeviceWindow(device.FfDevice);
 
             Assert.True(scanner.IsSelectedDeviceOperational(device));
