@@ -343,9 +343,9 @@ namespace UsbFieldbusInterface.ViewModels
                             if (MainWindowSelectedDevice != null)
                                 if (MainWindowSelectedDevice.FfDevice.DeviceId == fieldbusDevice.FfDevice.DeviceId)
                                 {
-                                    // This call runs on the scanner's thread, before the device
-                                    // list is updated on the dispatcher.
-                                    UpdateDeviceInterface(fieldbusDevice);
+                                    // The bound controls are refreshed on the UI thread, before
+                                    // the device list is updated there.
+                                    System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => UpdateDeviceInterface(fieldbusDevice)));
                                 }
                         }
 
@@ -385,9 +385,11 @@ namespace UsbFieldbusInterface.ViewModels
                                         if (MainWindowSelectedDevice.FfDevice.DeviceId == e.FieldbusDevice.DeviceId)
                                         {
                                             // When the device being shown disappears, the
-                                            // scanner's selected device is cleared. Later device
-                                            // operations then have no stale target.
+                                            // scanner's selected device is cleared and the device
+                                            // controls are disabled, so no operation has a stale
+                                            // target. The page is refreshed when it comes back.
                                             _fieldbusServiceScanner.SetSelectedDeviceInDeviceWindow(null);
+                                            DisableDeviceAttrAllCtrls();
                                         }
                                 }
 
