@@ -25,8 +25,10 @@ namespace UsbFieldbusInterface.Tests
             }
             this.Form = new Form1();
             this.Form.Show();
-            // Attached once the form has its window: changes left from an earlier test then reach
-            // it through BeginInvoke, not on the live list's thread.
+            Application.DoEvents();
+            // Attached once the form has its window and has handled its first messages: changes
+            // left from an earlier test then reach it through BeginInvoke, not on the live list's
+            // thread, and in order (under Mono a change posted earlier can run after later ones).
             LiveList.Instance.LiveListChanges += this.Form.DeviceChanged;
             Pump(() => this.Node("TT_101") != null);
             this.promptTimer.Tick += this.AnswerPrompt;

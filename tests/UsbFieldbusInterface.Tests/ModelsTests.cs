@@ -53,20 +53,27 @@ namespace UsbFieldbusInterface.Tests
             Process[] others = new Process[2];
             using (FormDriver driver = new FormDriver())
             {
-                for (int i = 0; i < others.Length; i++)
+                try
                 {
-                    others[i] = Process.Start(new ProcessStartInfo(copy, "30") { UseShellExecute = false });
+                    for (int i = 0; i < others.Length; i++)
+                    {
+                        others[i] = Process.Start(new ProcessStartInfo(copy, "30") { UseShellExecute = false });
+                    }
+                    Registry.SetValue(key, "HSE_SEGMENT_LINK_MASTER", true);
+                    Form1.GetInstance = null;
+                    ControlsTextModel controlsText = new ControlsTextModel();
+                    new FieldbusServiceScanner(controlsText).LoadOldForm1();
+                    Assert.StartsWith("Another instance of the application is already running.", controlsText.StatusText);
+                    Assert.True(Convert.ToBoolean(Registry.GetValue(key, "HSE_SEGMENT_LINK_MASTER", false)));
                 }
-                Registry.SetValue(key, "HSE_SEGMENT_LINK_MASTER", true);
-                Form1.GetInstance = driver.Form;
-                ControlsTextModel controlsText = new ControlsTextModel();
-                new FieldbusServiceScanner(controlsText).LoadOldForm1();
-                Assert.StartsWith("Another instance of the application is already running.", controlsText.StatusText);
-                Assert.True(Convert.ToBoolean(Registry.GetValue(key, "HSE_SEGMENT_LINK_MASTER", false)));
-            }
-            foreach (Process other in others)
-            {
-                other.Kill();
+                finally
+                {
+                    foreach (Process other in others)
+                    {
+                        other.Kill();
+                        other.WaitForExit();
+                    }
+                }
             }
         }
 
