@@ -351,7 +351,7 @@ namespace Config770 {
             this.splitContainer.Panel2.Controls.Add(this.BlockPanel);
             this.splitContainer.Size = new System.Drawing.Size(951, 627);
             this.splitContainer.SplitterDistance = 321;
-            this.splitContainer.SplitterIncrement = NODDS;
+            this.splitContainer.SplitterIncrement = 10;
             this.splitContainer.SplitterWidth = 3;
             this.splitContainer.TabIndex = 0;
             // 
@@ -405,13 +405,13 @@ namespace Config770 {
             this.DevicesImageList.Images.SetKeyName(7, "Transducer.bmp");
             this.DevicesImageList.Images.SetKeyName(8, "Function.bmp");
             this.DevicesImageList.Images.SetKeyName(9, "Disconnet.bmp");
-            this.DevicesImageList.Images.SetKeyName(NODDS, "NoDD.bmp");
-            this.DevicesImageList.Images.SetKeyName(DEVICE_LM, "DeviceLM.bmp");
+            this.DevicesImageList.Images.SetKeyName(10, "NoDD.bmp");
+            this.DevicesImageList.Images.SetKeyName(11, "DeviceLM.bmp");
             // 
             // btnShowDevApply
             //
             this.btnShowDevApply.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-            this.btnShowDevApply.Location = new System.Drawing.Point(MIN_DEV_ADDR_HIGHER_RANGE, 44);
+            this.btnShowDevApply.Location = new System.Drawing.Point(223, 44);
             this.btnShowDevApply.Name = "btnShowDevApply";
             this.btnShowDevApply.Size = new System.Drawing.Size(63, 23);
             this.btnShowDevApply.TabIndex = 1;
@@ -422,9 +422,9 @@ namespace Config770 {
             // cBIncludeNetwork
             //
             this.cBIncludeNetwork.AutoSize = true;
-            this.cBIncludeNetwork.Location = new System.Drawing.Point(NODDS, 42);
+            this.cBIncludeNetwork.Location = new System.Drawing.Point(10, 42);
             this.cBIncludeNetwork.Name = "cBIncludeNetwork";
-            this.cBIncludeNetwork.Size = new System.Drawing.Size(104, MIN_DEV_ADDR_LOWER_RANGE);
+            this.cBIncludeNetwork.Size = new System.Drawing.Size(104, 17);
             this.cBIncludeNetwork.TabIndex = 2;
             this.cBIncludeNetwork.Text = "Include Network";
             this.cBIncludeNetwork.UseVisualStyleBackColor = true;
@@ -433,9 +433,9 @@ namespace Config770 {
             // cBIncludeLocal
             //
             this.cBIncludeLocal.AutoSize = true;
-            this.cBIncludeLocal.Location = new System.Drawing.Point(NODDS, 16);
+            this.cBIncludeLocal.Location = new System.Drawing.Point(10, 16);
             this.cBIncludeLocal.Name = "cBIncludeLocal";
-            this.cBIncludeLocal.Size = new System.Drawing.Size(90, MIN_DEV_ADDR_LOWER_RANGE);
+            this.cBIncludeLocal.Size = new System.Drawing.Size(90, 17);
             this.cBIncludeLocal.TabIndex = 3;
             this.cBIncludeLocal.Text = "Include Local";
             this.cBIncludeLocal.UseVisualStyleBackColor = true;
@@ -518,7 +518,7 @@ namespace Config770 {
             // label34
             // 
             this.label34.AutoSize = true;
-            this.label34.Location = new System.Drawing.Point(NODDS, 26);
+            this.label34.Location = new System.Drawing.Point(10, 26);
             this.label34.Name = "label34";
             this.label34.Size = new System.Drawing.Size(165, 24);
             this.label34.TabIndex = 0;
@@ -527,7 +527,7 @@ namespace Config770 {
             // label35
             // 
             this.label35.AutoSize = true;
-            this.label35.Location = new System.Drawing.Point(NODDS, 51);
+            this.label35.Location = new System.Drawing.Point(10, 51);
             this.label35.Name = "label35";
             this.label35.Size = new System.Drawing.Size(221, 24);
             this.label35.TabIndex = 0;
@@ -599,7 +599,7 @@ namespace Config770 {
             // cbPrimaryLinkMaster
             // 
             this.cbPrimaryLinkMaster.AutoSize = true;
-            this.cbPrimaryLinkMaster.Location = new System.Drawing.Point(DEVICE_LM, 94);
+            this.cbPrimaryLinkMaster.Location = new System.Drawing.Point(11, 94);
             this.cbPrimaryLinkMaster.Name = "cbPrimaryLinkMaster";
             this.cbPrimaryLinkMaster.Size = new System.Drawing.Size(192, 28);
             this.cbPrimaryLinkMaster.TabIndex = 11;
@@ -611,7 +611,7 @@ namespace Config770 {
             //
             this.rbFixedAddr.AutoSize = true;
             this.rbFixedAddr.Enabled = false;
-            this.rbFixedAddr.Location = new System.Drawing.Point(DEVICE_LM, 28);
+            this.rbFixedAddr.Location = new System.Drawing.Point(11, 28);
             this.rbFixedAddr.Name = "rbFixedAddr";
             this.rbFixedAddr.Size = new System.Drawing.Size(151, 28);
             this.rbFixedAddr.TabIndex = 12;
@@ -622,7 +622,7 @@ namespace Config770 {
             // rbVisitorAddr
             //
             this.rbVisitorAddr.AutoSize = true;
-            this.rbVisitorAddr.Location = new System.Drawing.Point(DEVICE_LM, 62);
+            this.rbVisitorAddr.Location = new System.Drawing.Point(11, 62);
             this.rbVisitorAddr.Name = "rbVisitorAddr";
             this.rbVisitorAddr.Size = new System.Drawing.Size(154, 28);
             this.rbVisitorAddr.TabIndex = 13;
@@ -723,7 +723,7 @@ namespace Config770 {
             //
             this.cBPowerSegment.AutoSize = true;
             this.cBPowerSegment.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.cBPowerSegment.Location = new System.Drawing.Point(NODDS, 47);
+            this.cBPowerSegment.Location = new System.Drawing.Point(10, 47);
             this.cBPowerSegment.Name = "cBPowerSegment";
             this.cBPowerSegment.Size = new System.Drawing.Size(152, 28);
             this.cBPowerSegment.TabIndex = 17;
@@ -810,7 +810,7 @@ namespace Config770 {
             this.lbCfgALASDbSpdu.AutoSize = true;
             this.lbCfgALASDbSpdu.Location = new System.Drawing.Point(258, 202);
             this.lbCfgALASDbSpdu.Name = "lbCfgALASDbSpdu";
-            this.lbCfgALASDbSpdu.Size = new System.Drawing.Size(MAX_DEV_ADDR_LOWER_RANGE, 24);
+            this.lbCfgALASDbSpdu.Size = new System.Drawing.Size(40, 24);
             this.lbCfgALASDbSpdu.TabIndex = 20;
             this.lbCfgALASDbSpdu.Text = "label82";
             // 
@@ -830,7 +830,7 @@ namespace Config770 {
             this.lbCfgAMaxInactivity.AutoSize = true;
             this.lbCfgAMaxInactivity.Location = new System.Drawing.Point(258, 177);
             this.lbCfgAMaxInactivity.Name = "lbCfgAMaxInactivity";
-            this.lbCfgAMaxInactivity.Size = new System.Drawing.Size(MAX_DEV_ADDR_LOWER_RANGE, 24);
+            this.lbCfgAMaxInactivity.Size = new System.Drawing.Size(40, 24);
             this.lbCfgAMaxInactivity.TabIndex = 21;
             this.lbCfgAMaxInactivity.Text = "label80";
             // 
@@ -850,7 +850,7 @@ namespace Config770 {
             this.lbCfgATimeDistPeriod.AutoSize = true;
             this.lbCfgATimeDistPeriod.Location = new System.Drawing.Point(258, 152);
             this.lbCfgATimeDistPeriod.Name = "lbCfgATimeDistPeriod";
-            this.lbCfgATimeDistPeriod.Size = new System.Drawing.Size(MAX_DEV_ADDR_LOWER_RANGE, 24);
+            this.lbCfgATimeDistPeriod.Size = new System.Drawing.Size(40, 24);
             this.lbCfgATimeDistPeriod.TabIndex = 22;
             this.lbCfgATimeDistPeriod.Text = "label78";
             // 
@@ -870,7 +870,7 @@ namespace Config770 {
             this.lbCfgALinkMaintTok.AutoSize = true;
             this.lbCfgALinkMaintTok.Location = new System.Drawing.Point(258, 127);
             this.lbCfgALinkMaintTok.Name = "lbCfgALinkMaintTok";
-            this.lbCfgALinkMaintTok.Size = new System.Drawing.Size(MAX_DEV_ADDR_LOWER_RANGE, 24);
+            this.lbCfgALinkMaintTok.Size = new System.Drawing.Size(40, 24);
             this.lbCfgALinkMaintTok.TabIndex = 23;
             this.lbCfgALinkMaintTok.Text = "label76";
             // 
@@ -890,7 +890,7 @@ namespace Config770 {
             this.lbCfgATargetTokRotTime.AutoSize = true;
             this.lbCfgATargetTokRotTime.Location = new System.Drawing.Point(248, 102);
             this.lbCfgATargetTokRotTime.Name = "lbCfgATargetTokRotTime";
-            this.lbCfgATargetTokRotTime.Size = new System.Drawing.Size(MAX_DEV_ADDR_LOWER_RANGE, 24);
+            this.lbCfgATargetTokRotTime.Size = new System.Drawing.Size(40, 24);
             this.lbCfgATargetTokRotTime.TabIndex = 24;
             this.lbCfgATargetTokRotTime.Text = "label74";
             // 
@@ -910,7 +910,7 @@ namespace Config770 {
             this.lbCfgATokHoldTim.AutoSize = true;
             this.lbCfgATokHoldTim.Location = new System.Drawing.Point(258, 77);
             this.lbCfgATokHoldTim.Name = "lbCfgATokHoldTim";
-            this.lbCfgATokHoldTim.Size = new System.Drawing.Size(MAX_DEV_ADDR_LOWER_RANGE, 24);
+            this.lbCfgATokHoldTim.Size = new System.Drawing.Size(40, 24);
             this.lbCfgATokHoldTim.TabIndex = 25;
             this.lbCfgATokHoldTim.Text = "label72";
             // 
@@ -930,7 +930,7 @@ namespace Config770 {
             this.lbCfgAMinTokDeleg.AutoSize = true;
             this.lbCfgAMinTokDeleg.Location = new System.Drawing.Point(258, 52);
             this.lbCfgAMinTokDeleg.Name = "lbCfgAMinTokDeleg";
-            this.lbCfgAMinTokDeleg.Size = new System.Drawing.Size(MAX_DEV_ADDR_LOWER_RANGE, 24);
+            this.lbCfgAMinTokDeleg.Size = new System.Drawing.Size(40, 24);
             this.lbCfgAMinTokDeleg.TabIndex = 26;
             this.lbCfgAMinTokDeleg.Text = "label70";
             // 
@@ -950,7 +950,7 @@ namespace Config770 {
             this.lbCfgAMaxSch.AutoSize = true;
             this.lbCfgAMaxSch.Location = new System.Drawing.Point(258, 27);
             this.lbCfgAMaxSch.Name = "lbCfgAMaxSch";
-            this.lbCfgAMaxSch.Size = new System.Drawing.Size(MAX_DEV_ADDR_LOWER_RANGE, 24);
+            this.lbCfgAMaxSch.Size = new System.Drawing.Size(40, 24);
             this.lbCfgAMaxSch.TabIndex = 27;
             this.lbCfgAMaxSch.Text = "label68";
             // 
@@ -997,7 +997,7 @@ namespace Config770 {
             this.groupBox5.Controls.Add(this.label28);
             this.groupBox5.Location = new System.Drawing.Point(13, 280);
             this.groupBox5.Name = "groupBox5";
-            this.groupBox5.Size = new System.Drawing.Size(WM_SYSCOMMAND, 175);
+            this.groupBox5.Size = new System.Drawing.Size(274, 175);
             this.groupBox5.TabIndex = 0;
             this.groupBox5.TabStop = false;
             this.groupBox5.Text = "System Management";
@@ -1339,7 +1339,7 @@ namespace Config770 {
             // 
             this.btnCfgAPageApply.Location = new System.Drawing.Point(325, 341);
             this.btnCfgAPageApply.Name = "btnCfgAPageApply";
-            this.btnCfgAPageApply.Size = new System.Drawing.Size(75, MAX_DEV_ADDR_LOWER_RANGE);
+            this.btnCfgAPageApply.Size = new System.Drawing.Size(75, 40);
             this.btnCfgAPageApply.TabIndex = 44;
             this.btnCfgAPageApply.Text = "Apply";
             this.btnCfgAPageApply.UseVisualStyleBackColor = true;
@@ -1369,7 +1369,7 @@ namespace Config770 {
             // cbFieldbusStatsPageShowAll
             //
             this.cbFieldbusStatsPageShowAll.AutoSize = true;
-            this.cbFieldbusStatsPageShowAll.Location = new System.Drawing.Point(352, MAX_DEV_ADDR_LOWER_RANGE);
+            this.cbFieldbusStatsPageShowAll.Location = new System.Drawing.Point(352, 40);
             this.cbFieldbusStatsPageShowAll.Name = "cbFieldbusStatsPageShowAll";
             this.cbFieldbusStatsPageShowAll.Size = new System.Drawing.Size(178, 0);
             this.cbFieldbusStatsPageShowAll.TabIndex = 45;
@@ -1682,7 +1682,7 @@ namespace Config770 {
             this.lbVfdIndexNumOfElements.AutoSize = true;
             this.lbVfdIndexNumOfElements.Location = new System.Drawing.Point(475, 125);
             this.lbVfdIndexNumOfElements.Name = "lbVfdIndexNumOfElements";
-            this.lbVfdIndexNumOfElements.Size = new System.Drawing.Size(NODDS, 24);
+            this.lbVfdIndexNumOfElements.Size = new System.Drawing.Size(10, 24);
             this.lbVfdIndexNumOfElements.TabIndex = 0;
             // 
             // label10
@@ -1769,7 +1769,7 @@ namespace Config770 {
             // lbVfdIndexCmdResult
             //
             this.lbVfdIndexCmdResult.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.lbVfdIndexCmdResult.Location = new System.Drawing.Point(MIN_DEV_ADDR_LOWER_RANGE, 500);
+            this.lbVfdIndexCmdResult.Location = new System.Drawing.Point(17, 500);
             this.lbVfdIndexCmdResult.Name = "lbVfdIndexCmdResult";
             this.lbVfdIndexCmdResult.Size = new System.Drawing.Size(512, 66);
             this.lbVfdIndexCmdResult.TabIndex = 0;
@@ -1786,7 +1786,7 @@ namespace Config770 {
             // label6
             //
             this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(MIN_DEV_ADDR_LOWER_RANGE, 125);
+            this.label6.Location = new System.Drawing.Point(17, 125);
             this.label6.Name = "label6";
             this.label6.Size = new System.Drawing.Size(52, 24);
             this.label6.TabIndex = 0;
@@ -1797,7 +1797,7 @@ namespace Config770 {
             this.lbVfdIndexName.AutoSize = true;
             this.lbVfdIndexName.Location = new System.Drawing.Point(75, 125);
             this.lbVfdIndexName.Name = "lbVfdIndexName";
-            this.lbVfdIndexName.Size = new System.Drawing.Size(NODDS, 24);
+            this.lbVfdIndexName.Size = new System.Drawing.Size(10, 24);
             this.lbVfdIndexName.TabIndex = 0;
             // 
             // lvVfdIndexAttr
@@ -1805,7 +1805,7 @@ namespace Config770 {
             this.lvVfdIndexAttr.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lvVfdIndexAttr.FullRowSelect = true;
             this.lvVfdIndexAttr.HideSelection = false;
-            this.lvVfdIndexAttr.Location = new System.Drawing.Point(MIN_DEV_ADDR_LOWER_RANGE, 155);
+            this.lvVfdIndexAttr.Location = new System.Drawing.Point(17, 155);
             this.lvVfdIndexAttr.Name = "lvVfdIndexAttr";
             this.lvVfdIndexAttr.ShowItemToolTips = true;
             this.lvVfdIndexAttr.Size = new System.Drawing.Size(512, 280);
@@ -1816,7 +1816,7 @@ namespace Config770 {
             // label5
             //
             this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(MIN_DEV_ADDR_LOWER_RANGE, 85);
+            this.label5.Location = new System.Drawing.Point(17, 85);
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(62, 24);
             this.label5.TabIndex = 0;
@@ -2046,7 +2046,7 @@ namespace Config770 {
             //
             this.btnReadDeviceType.AutoSize = true;
             this.btnReadDeviceType.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F);
-            this.btnReadDeviceType.Location = new System.Drawing.Point(NODDS, 30);
+            this.btnReadDeviceType.Location = new System.Drawing.Point(10, 30);
             this.btnReadDeviceType.Name = "btnReadDeviceType";
             this.btnReadDeviceType.Size = new System.Drawing.Size(100, 34);
             this.btnReadDeviceType.TabIndex = 75;
@@ -2441,7 +2441,7 @@ namespace Config770 {
             // ProgresstoolStripStatusLabel
             // 
             this.ProgresstoolStripStatusLabel.Name = "ProgresstoolStripStatusLabel";
-            this.ProgresstoolStripStatusLabel.Size = new System.Drawing.Size(112, MIN_DEV_ADDR_LOWER_RANGE);
+            this.ProgresstoolStripStatusLabel.Size = new System.Drawing.Size(112, 17);
             this.ProgresstoolStripStatusLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F);
             this.ProgresstoolStripStatusLabel.Text = "Waiting for Devices...";
             // 
@@ -2460,7 +2460,7 @@ namespace Config770 {
             // lbLocalHostCfgResult
             //
             this.lbLocalHostCfgResult.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.lbLocalHostCfgResult.Location = new System.Drawing.Point(NODDS, 420);
+            this.lbLocalHostCfgResult.Location = new System.Drawing.Point(10, 420);
             this.lbLocalHostCfgResult.Name = "lbLocalHostCfgResult";
             this.lbLocalHostCfgResult.Size = new System.Drawing.Size(608, 180);
             this.lbLocalHostCfgResult.TabIndex = 0;
@@ -2470,7 +2470,7 @@ namespace Config770 {
             this.label15.AutoSize = true;
             this.label15.Location = new System.Drawing.Point(20, 395);
             this.label15.Name = "label15";
-            this.label15.Size = new System.Drawing.Size(MAX_DEV_ADDR_LOWER_RANGE, 13);
+            this.label15.Size = new System.Drawing.Size(40, 13);
             this.label15.TabIndex = 0;
             this.label15.Text = "Result:";
             this.label15.Font = new System.Drawing.Font("Microsoft Sans Serif", 14);
@@ -2678,7 +2678,7 @@ namespace Config770 {
             this.rbBlockIndexInHex.Location = new System.Drawing.Point(103, 19);
             this.rbBlockIndexInHex.Margin = new System.Windows.Forms.Padding(2);
             this.rbBlockIndexInHex.Name = "rbBlockIndexInHex";
-            this.rbBlockIndexInHex.Size = new System.Drawing.Size(84, MIN_DEV_ADDR_LOWER_RANGE);
+            this.rbBlockIndexInHex.Size = new System.Drawing.Size(84, 17);
             this.rbBlockIndexInHex.TabIndex = 107;
             this.rbBlockIndexInHex.TabStop = true;
             this.rbBlockIndexInHex.Text = "hexadecimal";
@@ -2690,7 +2690,7 @@ namespace Config770 {
             this.rbBlockIndexInDecimal.Location = new System.Drawing.Point(15, 19);
             this.rbBlockIndexInDecimal.Margin = new System.Windows.Forms.Padding(2);
             this.rbBlockIndexInDecimal.Name = "rbBlockIndexInDecimal";
-            this.rbBlockIndexInDecimal.Size = new System.Drawing.Size(61, MIN_DEV_ADDR_LOWER_RANGE);
+            this.rbBlockIndexInDecimal.Size = new System.Drawing.Size(61, 17);
             this.rbBlockIndexInDecimal.TabIndex = 108;
             this.rbBlockIndexInDecimal.TabStop = true;
             this.rbBlockIndexInDecimal.Text = "decimal";
@@ -2867,7 +2867,7 @@ namespace Config770 {
             this.label31.Location = new System.Drawing.Point(20, 147);
             this.label31.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
             this.label31.Name = "label31";
-            this.label31.Size = new System.Drawing.Size(MAX_DEV_ADDR_LOWER_RANGE, 13);
+            this.label31.Size = new System.Drawing.Size(40, 13);
             this.label31.TabIndex = 0;
             this.label31.Text = "Result:";
             // 
@@ -2939,7 +2939,7 @@ namespace Config770 {
             this.label45.AutoSize = true;
             this.label45.Location = new System.Drawing.Point(20, 472);
             this.label45.Name = "label45";
-            this.label45.Size = new System.Drawing.Size(MAX_DEV_ADDR_LOWER_RANGE, 13);
+            this.label45.Size = new System.Drawing.Size(40, 13);
             this.label45.TabIndex = 0;
             this.label45.Text = "Result:";
             // 
