@@ -46,7 +46,7 @@ namespace Config770
 
             InitializeComponent();
 
-            noDeviceDetectedTimer.Interval = 35000;
+            noDeviceDetectedTimer.Interval = detectedDeviceInterval;
             // The warning box is shown on the form's thread, not on a pool thread under the lock.
             noDeviceDetectedTimer.SynchronizingObject = this;
             noDeviceDetectedTimer.Elapsed += new System.Timers.ElapsedEventHandler(NoDeviceDetectedTimer_Elapsed);
@@ -71,8 +71,8 @@ namespace Config770
                 Fieldbus.LogAll = Config770.Properties.Settings.Default.LogAll;
                 rootNode = new TreeNode("Fieldbus Interfaces");
                 rootNode.Name = "Fieldbus Interfaces";
-                rootNode.ImageIndex = 0;
-                rootNode.SelectedImageIndex = 0;
+                rootNode.ImageIndex = FIELDBUS;
+                rootNode.SelectedImageIndex = FIELDBUS;
                 DevicesTreeView.Nodes.Add(rootNode);
                 DevicesTreeView.SelectedNode = rootNode;
                 cBIncludeLocal.Checked = Host.IncludeLocal;
@@ -622,7 +622,7 @@ namespace Config770
             // The system menu handle is truncated to Int32.
             int dwSysMenuID = GetSystemMenu(this.Handle.ToInt32(), 0);
             AppendMenu(dwSysMenuID, MF_SEPARATOR, 0, null);
-            AppendMenu(dwSysMenuID, 0, AboutBoxMenuItem, "About");
+            AppendMenu(dwSysMenuID, MF_STRING, AboutBoxMenuItem, "About");
         }
 
         protected override void WndProc(ref Message m)
@@ -1099,7 +1099,7 @@ namespace Config770
                         bAdd = true;
                     }
                     else if ((bShowAll ? fieldbusStats.Length + serialMetrixStatsCount
-                                        : 3 + serialMetrixStatsCount) !=
+                                        : DEFAULT_DISPLAY_FIELDBUS_STATISTICS_ENTRIES + serialMetrixStatsCount) !=
                                         itemsCount)
                     {
                         ClearFieldbusStatsList();
@@ -1128,9 +1128,10 @@ namespace Config770
                         }
                         else
                         {
-                            // Only entries 0, 1 and 5 are shown in the short view, and this 3 must
-                            // match the 3 in the row-count check above. Each later update is
-                            // skipped once one fails, so a missing row stops the pass early.
+                            // Only entries 0, 1 and 5 are shown in the short view, so these rows
+                            // must stay DEFAULT_DISPLAY_FIELDBUS_STATISTICS_ENTRIES in number, as
+                            // the row-count check above expects. Each later update is skipped
+                            // once one fails, so a missing row stops the pass early.
                             if ((UpdateFielbusStatsListItem(fieldbusStats[0].Tag, fieldbusStats[0].Value, bAdd)) == false)
                             {
                                 bRetOn = false;

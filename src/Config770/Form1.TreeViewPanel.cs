@@ -105,23 +105,23 @@ namespace Config770
                                 string errMsg = "Set Local Host HSE Repeat Time Failed. ArgumentException message: " + repeatArgEx.Message;
                             }
 
-                            node.ImageIndex = 1;
-                            node.SelectedImageIndex = 1;
+                            node.ImageIndex = HSESERVER;
+                            node.SelectedImageIndex = HSESERVER;
                         }
                         else
                         {
-                            // Remote hosts whose device ID starts with this prefix get image 2;
-                            // all others get image 5.
+                            // Remote hosts whose device ID starts with this prefix get image
+                            // FIM3420HOST; all others get image DEVICE.
                             bool isLinkMaster = host.DeviceId.StartsWith("0011513420");
                             if (isLinkMaster)
                             {
-                                node.ImageIndex = 2;
-                                node.SelectedImageIndex = 2;
+                                node.ImageIndex = FIM3420HOST;
+                                node.SelectedImageIndex = FIM3420HOST;
                             }
                             else
                             {
-                                node.ImageIndex = 5;
-                                node.SelectedImageIndex = 5;
+                                node.ImageIndex = DEVICE;
+                                node.SelectedImageIndex = DEVICE;
                             }
                         }
                     }
@@ -135,13 +135,13 @@ namespace Config770
                             // add color to image
                             if (((Host)segment.Parent).IsLocal)
                             {
-                                node.ImageIndex = 3;
-                                node.SelectedImageIndex = 3;
+                                node.ImageIndex = LOCAL770;
+                                node.SelectedImageIndex = LOCAL770;
                             }
                             else
                             {
-                                node.ImageIndex = 4;
-                                node.SelectedImageIndex = 4;
+                                node.ImageIndex = INTERFACE;
+                                node.SelectedImageIndex = INTERFACE;
                             }
                         }
                         else
@@ -152,8 +152,8 @@ namespace Config770
                                 noDeviceDetectedTimer.Enabled = false;
                             }
 
-                            node.ImageIndex = 5;
-                            node.SelectedImageIndex = 5;
+                            node.ImageIndex = DEVICE;
+                            node.SelectedImageIndex = DEVICE;
                         }
                     }
 
@@ -474,9 +474,9 @@ namespace Config770
 
             if (bDisconnet)
             {
-                // Image 9 plus a null Tag mark the node as disconnected.
-                node.ImageIndex = 9;
-                node.SelectedImageIndex = 9;
+                // Image DISCONNECT plus a null Tag mark the node as disconnected.
+                node.ImageIndex = DISCONNECT;
+                node.SelectedImageIndex = DISCONNECT;
                 node.Tag = null;
             }
         }
@@ -994,8 +994,8 @@ namespace Config770
         /// <summary>
         /// Stores the clicked node's bounds in x, y, theWidth and theHeight, but only for the node
         /// titled "Fieldbus Interfaces" or a node that is not a direct child of rootNode and has
-        /// image 5 or DEVICE_LM. OnDevTreeView_MouseUp uses them to tell a click on the root label
-        /// from a click on the empty area.
+        /// image DEVICE or DEVICE_LM. OnDevTreeView_MouseUp uses them to tell a click on the root
+        /// label from a click on the empty area.
         /// </summary>
         private void OnDevTreeView_MouseClick(object sender, MouseEventArgs e)
         {
@@ -1019,7 +1019,7 @@ namespace Config770
 
                     if (selectedNode != null && (selectedNode.Parent) != (rootNode))//if the node is not the root nodes 
                     {
-                        if (selectedNode.ImageIndex == 5 || selectedNode.ImageIndex == DEVICE_LM)// if nodes are host (maybe diconnected), link master or device
+                        if (selectedNode.ImageIndex == DEVICE || selectedNode.ImageIndex == DEVICE_LM)// if nodes are host (maybe diconnected), link master or device
                         {
                             theHeight = DevicesTreeView.SelectedNode.Bounds.Height;
                             theWidth = DevicesTreeView.SelectedNode.Bounds.Width;
