@@ -982,7 +982,7 @@ namespace Config770
             return true;
         }
 
-		private void HAddDevice(Device currentDevice)
+		private void ChangeDeviceClass(Device currentDevice)
 		{
             try
             {

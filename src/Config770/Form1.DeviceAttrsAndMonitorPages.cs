@@ -361,9 +361,9 @@ namespace Config770
                     {
                         if (deviceSegment.GetCurrentLAS().ToString() == deviceSegment.Address.ToString())
                         {
-	                          // The new class is not passed to HAddDevice here; only the device
-	                          // is.
-	                          HAddDevice(device); 
+	                          // The new class is not passed to ChangeDeviceClass here; only the
+	                          // device is.
+	                          ChangeDeviceClass(device); 
 
                           returnValue = true;
                         }
@@ -400,7 +400,7 @@ namespace Config770
             // is the current LAS.
             if (deviceSegment.GetCurrentLAS().ToString() ==  deviceSegment.Address.ToString())
             {
-                HAddDevice(device);                       
+                ChangeDeviceClass(device);                       
             }
             else
             {
