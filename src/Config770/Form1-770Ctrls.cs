@@ -42,10 +42,10 @@ namespace Config770
 
                     // Only the device ID depends on the local host being available. A null host
                     // leaves the label blank without an error.
-                    Host LH = Host.LocalHost();
-                    if (LH != null)
+                    Host localHost = Host.LocalHost();
+                    if (localHost != null)
                     {
-                        lbLocalHostDeviceId.Text = LH.DeviceId;
+                        lbLocalHostDeviceId.Text = localHost.DeviceId;
                     }
                 }
                 catch (IOException ex)
@@ -576,10 +576,10 @@ namespace Config770
 			bool bHex = rbBlockIndexInHex.Checked;
 			if (bHex)
 			{
-				Object v2 = Utilities.StringToValue(blockIndex.Type, blockIndex.Size, value, bHex);
-				if (v2 != null)
+				Object typedValue = Utilities.StringToValue(blockIndex.Type, blockIndex.Size, value, bHex);
+				if (typedValue != null)
 				{
-					blockIndex.WriteValue(v2);
+					blockIndex.WriteValue(typedValue);
 				}
 			}
 			else
@@ -1044,14 +1044,14 @@ namespace Config770
                             {
                             }
                             string strvalue = ReadVfdIndexForDeviceType(devindex + 5, objDevice);
-                            Parameter param5 = objVfd.GetParameterByIndex(Convert.ToInt32(devindex + 5)) as Parameter;
+                            Parameter classParameter = objVfd.GetParameterByIndex(Convert.ToInt32(devindex + 5)) as Parameter;
 
                             //Basic
                             if (strvalue == "0x01")
                             {
                                 nValue = 2;
                                 value[0] = Convert.ToByte(nValue);
-                                param5.WriteToIndex(Convert.ToInt32(devindex + 5), 0, value);
+                                classParameter.WriteToIndex(Convert.ToInt32(devindex + 5), 0, value);
                                 ptype = "Link Master";
                             }
                             //Link Master
@@ -1059,7 +1059,7 @@ namespace Config770
                             {
                                 nValue = 1;
                                 value[0] = Convert.ToByte(nValue);
-                                param5.WriteToIndex(Convert.ToInt32(devindex + 5), 0, value);
+                                classParameter.WriteToIndex(Convert.ToInt32(devindex + 5), 0, value);
                                 ptype = "Basic";
                             }
                             // The cache and Class are updated before the restart request. Any

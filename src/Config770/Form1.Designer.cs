@@ -1403,7 +1403,7 @@ namespace Config770 {
             this.btnFieldbusStatsStop.TabIndex = 47;
             this.btnFieldbusStatsStop.Text = "Stop";
             this.btnFieldbusStatsStop.UseVisualStyleBackColor = true;
-            this.btnFieldbusStatsStop.Click += new System.EventHandler(this.OnFieldbusStatsStop_Cick);
+            this.btnFieldbusStatsStop.Click += new System.EventHandler(this.OnFieldbusStatsStop_Click);
             // 
             // btnFieldbusStatsStart
             //
@@ -1754,7 +1754,7 @@ namespace Config770 {
             this.btnWriteVfdIndex.TabIndex = 64;
             this.btnWriteVfdIndex.Text = "Write";
             this.btnWriteVfdIndex.UseVisualStyleBackColor = true;
-            this.btnWriteVfdIndex.Click += new System.EventHandler(this.OnWriteVfgIndex_Click);
+            this.btnWriteVfdIndex.Click += new System.EventHandler(this.OnWriteVfdIndex_Click);
             // 
             // btnReadVfdIndex
             //

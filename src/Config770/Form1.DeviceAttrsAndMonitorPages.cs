@@ -43,7 +43,7 @@ namespace Config770
 
                 // Entries in devicesCollection are read as "segment*deviceId*class", so the class
                 // is the third '*'-separated field.
-                string selSegment1 = device.Parent.Name.ToString();
+                string selSegmentName = device.Parent.Name.ToString();
                 string selDeviceId = device.DeviceId.ToString();
                 string selDevType = "";
                 ///Some devices which don't support class attribute can't be part of the list.
@@ -55,7 +55,7 @@ namespace Config770
                     {
                         // This is a prefix match, so a device ID that begins with another device's
                         // ID on the same segment also matches.
-                        if (s.StartsWith(selSegment1 + "*" + selDeviceId))
+                        if (s.StartsWith(selSegmentName + "*" + selDeviceId))
                         {
                             selDevType = s.Split('*')[2].ToString();
                         }
@@ -162,7 +162,7 @@ namespace Config770
 
                     // Stays true unless a check below fails. It also gates the PD tag Apply
                     // button.
-                    bool enableDecommisionButton = true;
+                    bool enableDecommissionButton = true;
 
                     tbDeviceAttrDevicePDTag.Enabled            = true;
                     comboBoxAvailDeviceNodeAddress.Enabled   = true;
@@ -176,7 +176,7 @@ namespace Config770
                         if (selDevIsVisitorAddress)
                         {
                             lbDeviceStatus.Text = "";
-                            enableDecommisionButton = false;
+                            enableDecommissionButton = false;
                             lbDeviceAttrPageCmdResult.Text = "Information: Can't change device address because the device has visitor address.";
                         }
                         else
@@ -185,22 +185,22 @@ namespace Config770
                             {
                                 // Decommissioning needs a free default address on the segment;
                                 // without one the button stays disabled.
-                                enableDecommisionButton = segment.IsDefaultNodeAddressesAvailable();
-                                if (!enableDecommisionButton)
+                                enableDecommissionButton = segment.IsDefaultNodeAddressesAvailable();
+                                if (!enableDecommissionButton)
                                 {
                                     lbDeviceAttrPageCmdResult.Text = "Information: No Default address available for device in default address.";
                                 }
                             }
                             catch (Exception ex)
                             {
-                                // A failure here is shown and logged, but enableDecommisionButton
+                                // A failure here is shown and logged, but enableDecommissionButton
                                 // keeps its earlier true value.
                                 lbDeviceAttrPageCmdResult.Text = ex.Message;
                                 writer.WriteLine(DateTime.Now.ToString() + " : DeviceAttributePage.CS - UpdateDeviceAttrPage() - " + ex.Message);
                             }
                         }
 
-                        btnDecommissionDevice.Enabled              = enableDecommisionButton;
+                        btnDecommissionDevice.Enabled              = enableDecommissionButton;
                         tbDeviceAttrDevicePDTag.Enabled            = false;
                         comboBoxAvailDeviceNodeAddress.Enabled   = false;
                     }
@@ -216,7 +216,7 @@ namespace Config770
                     // Commissioning is offered only for a decommissioned device that is not at a
                     // visitor address.
                     btnCommissionDevice.Enabled            = !device.Commissioned && !selDevIsVisitorAddress;
-                    btnDevicePDTagApply.Enabled            = !device.Commissioned && !selDevIsVisitorAddress && enableDecommisionButton;
+                    btnDevicePDTagApply.Enabled            = !device.Commissioned && !selDevIsVisitorAddress && enableDecommissionButton;
 
 
                     //disallow to set either to a visitor address or to a address==some other node's address
@@ -426,9 +426,9 @@ namespace Config770
         {
             Boolean returnValue = false;
 
-            string decommisioningWarningMsg = "The USB Fieldbus Interface cannot be used to set a device to a default addess that was set to a permanent address on another host. If this device was NOT set to a permanent address on another system, press YES to proceed.";
+            string decommissioningWarningMsg = "The USB Fieldbus Interface cannot be used to set a device to a default addess that was set to a permanent address on another host. If this device was NOT set to a permanent address on another system, press YES to proceed.";
 
-            if (MessageBox.Show(decommisioningWarningMsg, "USB Fieldbus Interface", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (MessageBox.Show(decommissioningWarningMsg, "USB Fieldbus Interface", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 lock (SyncRoot)
                 {
@@ -471,9 +471,9 @@ namespace Config770
 
         private void OnDecommissionDevice_Click(object sender, System.EventArgs e)
         {
-            string decommisioningWarningMsg = "If the device was set to a permanent address by a different host, it is not recommended that you set the device to a Default Address. Do you really want to set default address? Press YES to proceed.";
+            string decommissioningWarningMsg = "If the device was set to a permanent address by a different host, it is not recommended that you set the device to a Default Address. Do you really want to set default address? Press YES to proceed.";
 
-            if (MessageBox.Show(decommisioningWarningMsg, "USB Fieldbus Interface", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (MessageBox.Show(decommissioningWarningMsg, "USB Fieldbus Interface", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 lock (SyncRoot)
                 {
@@ -522,9 +522,9 @@ namespace Config770
 		{
 			CmdResult commissionDeviceResult = new CmdResult();
 
-			string commmminssioningWarningMsg = "Setting device to a permanent address may take up to 60 seconds. Do you want to continue?";
+			string commissioningWarningMsg = "Setting device to a permanent address may take up to 60 seconds. Do you want to continue?";
 
-			if (MessageBox.Show(commmminssioningWarningMsg, "USB Fieldbus Interface", MessageBoxButtons.YesNo) == DialogResult.Yes)
+			if (MessageBox.Show(commissioningWarningMsg, "USB Fieldbus Interface", MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				lock (SyncRoot)
 				{

@@ -1011,7 +1011,7 @@ namespace Config770
             }
         }
 
-        private void OnWriteVfgIndex_Click(object sender, EventArgs e)
+        private void OnWriteVfdIndex_Click(object sender, EventArgs e)
         {
             lock (SyncRoot)
             {

@@ -958,7 +958,7 @@ namespace Config770
             }
         }
 
-        private void OnFieldbusStatsStop_Cick(Object sender, EventArgs e)
+        private void OnFieldbusStatsStop_Click(Object sender, EventArgs e)
         {
             StopUpdateFieldbusStats("Stopped updating current Fieldbus Statistics.");
         }
@@ -1111,7 +1111,7 @@ namespace Config770
                     {
                         for (i = 0; i < fieldbusStats.Length; i++)
                         {
-                            if (UpdateFielbusStatsListItem(fieldbusStats[i].Tag, fieldbusStats[i].Value,bAdd) == false)
+                            if (UpdateFieldbusStatsListItem(fieldbusStats[i].Tag, fieldbusStats[i].Value,bAdd) == false)
                             {
                                 bRetOn = false;
                                 break;
@@ -1132,17 +1132,17 @@ namespace Config770
                             // must stay DEFAULT_DISPLAY_FIELDBUS_STATISTICS_ENTRIES in number, as
                             // the row-count check above expects. Each later update is skipped
                             // once one fails, so a missing row stops the pass early.
-                            if ((UpdateFielbusStatsListItem(fieldbusStats[0].Tag, fieldbusStats[0].Value, bAdd)) == false)
+                            if ((UpdateFieldbusStatsListItem(fieldbusStats[0].Tag, fieldbusStats[0].Value, bAdd)) == false)
                             {
                                 bRetOn = false;
                             }
 
-                            if (bRetOn == true && (UpdateFielbusStatsListItem(fieldbusStats[1].Tag, fieldbusStats[1].Value, bAdd)) == false)
+                            if (bRetOn == true && (UpdateFieldbusStatsListItem(fieldbusStats[1].Tag, fieldbusStats[1].Value, bAdd)) == false)
                             {
                                 bRetOn = false;
                             }
 
-                            if (bRetOn == true && (UpdateFielbusStatsListItem(fieldbusStats[5].Tag, fieldbusStats[5].Value, bAdd)) == false)
+                            if (bRetOn == true && (UpdateFieldbusStatsListItem(fieldbusStats[5].Tag, fieldbusStats[5].Value, bAdd)) == false)
                             {
                                 bRetOn = false;
                             }
@@ -1173,7 +1173,7 @@ namespace Config770
                             {
                                 DiagnosticsEntry dataEntry = mmeWireStats[i].DataEntries[j];
 
-                                if ((UpdateFielbusStatsListItem(dataEntry.Tag, dataEntry.Value, bAdd)) == false)
+                                if ((UpdateFieldbusStatsListItem(dataEntry.Tag, dataEntry.Value, bAdd)) == false)
                                 {
                                     bRetOn = false;
                                     break;
@@ -1214,7 +1214,7 @@ namespace Config770
             return bRetOn;
         }
 
-        private bool UpdateFielbusStatsListItem(string itemName, string value, bool bAdd)
+        private bool UpdateFieldbusStatsListItem(string itemName, string value, bool bAdd)
         {
             ListViewItem existingItem = null;
 

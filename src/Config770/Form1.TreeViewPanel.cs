@@ -79,7 +79,7 @@ namespace Config770
 
                     TreeNode node = new TreeNode(nodeName);
 
-                    // The Tag links the node to its device. DisconnetNode and RemoveNode clear it,
+                    // The Tag links the node to its device. DisconnectNode and RemoveNode clear it,
                     // and OnDevTreeView_MouseUp treats a tagless non-root node as disconnected.
                     node.Tag = device;
 
@@ -425,7 +425,7 @@ namespace Config770
                         }
                         else //disconnect
                         {
-                            this.DisconnetNode(removedNode, true);
+                            this.DisconnectNode(removedNode, true);
                         }
                     }
                 }
@@ -444,10 +444,10 @@ namespace Config770
 
         /// <summary>
         /// Children are handled before the node itself. The walk stops at any node whose Tag is
-        /// already null, so an already disconnected subtree is left as it is. With bDisconnet false
-        /// nothing is changed.
+        /// already null, so an already disconnected subtree is left as it is. With bDisconnect
+        /// false nothing is changed.
         /// </summary>
-        private void DisconnetNode(TreeNode node, bool bDisconnet)
+        private void DisconnectNode(TreeNode node, bool bDisconnect)
         {
             if (bStopped || node == null)
             {
@@ -468,11 +468,11 @@ namespace Config770
 
                 for (int i = 0; i < childNodes.Length; ++i)
                 {
-                    this.DisconnetNode(childNodes[i], bDisconnet);
+                    this.DisconnectNode(childNodes[i], bDisconnect);
                 }
             }
 
-            if (bDisconnet)
+            if (bDisconnect)
             {
                 // Image DISCONNECT plus a null Tag mark the node as disconnected.
                 node.ImageIndex = DISCONNECT;
@@ -1063,7 +1063,7 @@ namespace Config770
                             }
                             else if ((!(selectedNode.Equals(rootNode))) && selectedNode.Tag == null && (selectedNode.Nodes.Count == 0 || selectedNode.Nodes.Count > 0)) // disconnected nodes with or wthout childnodes.
                             {
-                                // Tagless non-root nodes come from DisconnetNode.
+                                // Tagless non-root nodes come from DisconnectNode.
                                 DisconnectDeviceContextMenuStrip.Show(DevicesTreeView, p);
                             }
                             else if (selectedNode.Tag is Device)

@@ -328,7 +328,7 @@ namespace Config770
         [DllImport("user32.dll")]
         private static extern int GetSystemMenu(int hwnd, int bRevert);
         [DllImport("user32.dll")]
-        private static extern int AppendMenu(int hMenu, int Flagsw, int IDNewItem,
+        private static extern int AppendMenu(int hMenu, int wFlags, int IDNewItem,
             string lpNewItem);
         [DllImport("kernel32.dll", CharSet = CharSet.Auto, SetLastError = true)]
         private static extern IntPtr GetCurrentProcess();
