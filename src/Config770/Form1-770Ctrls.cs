@@ -916,12 +916,11 @@ namespace Config770
                 // address 0 means uninitialized.
                 if (segment != null && (segment.Parent as Host).IsLocal && segment.Address != 0)
                 {
-                    DiagnosticsEntry[] entries = null;
-                    entries = segment.GetSerialStatistic();
+                    DiagnosticsEntry[] entries = segment.GetSerialStatistic();
                     // An empty list is filled once with rows keyed by entry tag. Later calls only
                     // update the values in those rows. A tag with no matching row stops the update
                     // and reports an error, which makes the timer path stop polling.
-                    bool bAdd = lvSerialStats.Items.Count == 0 ? true : false;
+                    bool bAdd = lvSerialStats.Items.Count == 0;
                     ListViewItem lvItem = null;
                     for (int i = 0; i < entries.Length; i++)
                     {
@@ -987,17 +986,13 @@ namespace Config770
             try
             {
                 Cursor = Cursors.WaitCursor;
-                int nValue = 0;
                 byte[] value = new byte[1];
-                string TempDeviceName = GetNodeName(currentDevice);
-                Device objDevice = currentDevice;
-                Segment objSegment = (Segment)objDevice.Parent;
 
                 if (MessageBox.Show("Changing the device class will restart the device. \nDo you want to continue?", "USB FF Interface", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
 
                 {
-                    string SegmentName = objDevice.Parent.Name.ToString();
-                    string DeviceId = objDevice.DeviceId.ToString();
+                    string SegmentName = currentDevice.Parent.Name;
+                    string DeviceId = currentDevice.DeviceId;
                     string ptype = "";
 
                     // The device's directory entry is read from the index after the first SOD
@@ -1006,15 +1001,15 @@ namespace Config770
                     // class.
                     UInt32 firstindex = Cfg770.getfirstindexSOD() + 1;
 
-                    object[] valueSOD = ReadVfdIndexForDeviceIndex(Convert.ToInt32(firstindex), objDevice);
+                    object[] valueSOD = ReadVfdIndexForDeviceIndex(Convert.ToInt32(firstindex), currentDevice);
                     Vfd objVfd;
                     if (bFbVfd)
                     {
-                        objVfd = objDevice.FbapVfd;
+                        objVfd = currentDevice.FbapVfd;
                     }
                     else
                     {
-                        objVfd = objDevice.MibVfd;
+                        objVfd = currentDevice.MibVfd;
                     }
                     if (valueSOD != null)
                     {
@@ -1043,23 +1038,21 @@ namespace Config770
                             catch
                             {
                             }
-                            string strvalue = ReadVfdIndexForDeviceType(devindex + 5, objDevice);
-                            Parameter classParameter = objVfd.GetParameterByIndex(Convert.ToInt32(devindex + 5)) as Parameter;
+                            string strvalue = ReadVfdIndexForDeviceType(devindex + 5, currentDevice);
+                            Parameter classParameter = objVfd.GetParameterByIndex(devindex + 5) as Parameter;
 
                             //Basic
                             if (strvalue == "0x01")
                             {
-                                nValue = 2;
-                                value[0] = Convert.ToByte(nValue);
-                                classParameter.WriteToIndex(Convert.ToInt32(devindex + 5), 0, value);
+                                value[0] = 2;
+                                classParameter.WriteToIndex(devindex + 5, 0, value);
                                 ptype = "Link Master";
                             }
                             //Link Master
                             else if (strvalue == "0x02")
                             {
-                                nValue = 1;
-                                value[0] = Convert.ToByte(nValue);
-                                classParameter.WriteToIndex(Convert.ToInt32(devindex + 5), 0, value);
+                                value[0] = 1;
+                                classParameter.WriteToIndex(devindex + 5, 0, value);
                                 ptype = "Basic";
                             }
                             // The cache and Class are updated before the restart request. Any
@@ -1070,7 +1063,7 @@ namespace Config770
                             devicesCollection.Add(SegmentName + "*" + DeviceId + "*" + ptype);
                             // Restarting the application is what makes the new class take effect.
                             // The user was warned about this above.
-                            objDevice.Restart(RestartLevel.Application);
+                            currentDevice.Restart(RestartLevel.Application);
                         }
                     }
                 }
@@ -1095,10 +1088,8 @@ namespace Config770
                 {
                     try{
                         string ptype="";
-                        string TempDeviceName = GetNodeName(currentDevice);
-                        Device objDevice = currentDevice;
-                        string SegmentName = objDevice.Parent.Name.ToString();
-                        string DeviceId = objDevice.DeviceId.ToString();
+                        string SegmentName = currentDevice.Parent.Name;
+                        string DeviceId = currentDevice.DeviceId;
                         string buffer = "";
                         try
                         {
@@ -1108,7 +1099,7 @@ namespace Config770
                             {
                                 if (dev.StartsWith(SegmentName + "*" + DeviceId))
                                 {
-                                    buffer = (dev.Split('*'))[2].ToString();
+                                    buffer = dev.Split('*')[2];
                                     break;
                                 }
                             }
@@ -1130,7 +1121,7 @@ namespace Config770
                         else
                         {
                             UInt32 firstindex = Cfg770.getfirstindexSOD() + 1;
-                            object[] valueSOD = ReadVfdIndexForDeviceIndex(Convert.ToInt32(firstindex), objDevice);
+                            object[] valueSOD = ReadVfdIndexForDeviceIndex(Convert.ToInt32(firstindex), currentDevice);
                             if (valueSOD != null)
                             {
                                 if (valueSOD.Length >= 13)
@@ -1141,7 +1132,7 @@ namespace Config770
                                     // so nothing is cached and Class stays empty.
                                     if (deviceindex != 0)
                                     {
-                                        string strvalue = ReadVfdIndexForDeviceType(deviceindex + 5, objDevice);
+                                        string strvalue = ReadVfdIndexForDeviceType(deviceindex + 5, currentDevice);
                                         if (strvalue == "0x01")
                                         {
                                             ptype = "Basic";

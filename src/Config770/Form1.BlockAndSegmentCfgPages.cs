@@ -642,7 +642,7 @@ namespace Config770
                 {
                     if (((Host)selectedSegment.Parent).IsLocal)
                     {
-                        lbConfigSegmentDeviceID.Text = selectedSegment.DeviceId.ToString();
+                        lbConfigSegmentDeviceID.Text = selectedSegment.DeviceId;
                         // A local segment at address 0 is shown as Uninitialized. The second
                         // IsLocal test repeats the outer one.
                         if (selectedSegment.Address == 0 && ((Host)selectedSegment.Parent).IsLocal == true)

@@ -43,10 +43,10 @@ namespace Config770
 
                 // Entries in devicesCollection are read as "segment*deviceId*class", so the class
                 // is the third '*'-separated field.
-                string selSegmentName = device.Parent.Name.ToString();
-                string selDeviceId = device.DeviceId.ToString();
+                string selSegmentName = device.Parent.Name;
+                string selDeviceId = device.DeviceId;
                 string selDevType = "";
-                ///Some devices which don't support class attribute can't be part of the list.
+                //Some devices which don't support class attribute can't be part of the list.
                 try
                 {
                     // If several entries match the prefix, the last one wins. Any exception leaves
@@ -57,7 +57,7 @@ namespace Config770
                         // ID on the same segment also matches.
                         if (s.StartsWith(selSegmentName + "*" + selDeviceId))
                         {
-                            selDevType = s.Split('*')[2].ToString();
+                            selDevType = s.Split('*')[2];
                         }
                     }
                 }
@@ -224,7 +224,7 @@ namespace Config770
                     {
                         // The addresses offered are never visitor addresses, and never addresses
                         // already used by another node.
-                        byte[] availDevNodeAddresses = ((Segment)((Node)device).Parent).GetAvailableDeviceNodeAddresses();
+                        byte[] availDevNodeAddresses = ((Segment)device.Parent).GetAvailableDeviceNodeAddresses();
                         if (availDevNodeAddresses != null)
                         {
                             for (int i = 0; i < availDevNodeAddresses.Length; ++i)
@@ -359,7 +359,7 @@ namespace Config770
                     Segment deviceSegment = (Segment)device.Parent;
                     if (deviceSegment != null)
                     {
-                        if (deviceSegment.GetCurrentLAS().ToString() == deviceSegment.Address.ToString())
+                        if (deviceSegment.GetCurrentLAS() == deviceSegment.Address)
                         {
 	                          // The new class is not passed to ChangeDeviceClass here; only the
 	                          // device is.
@@ -398,7 +398,7 @@ namespace Config770
 
             // The same LAS rule as the page refresh: the change is refused unless this interface
             // is the current LAS.
-            if (deviceSegment.GetCurrentLAS().ToString() ==  deviceSegment.Address.ToString())
+            if (deviceSegment.GetCurrentLAS() == deviceSegment.Address)
             {
                 ChangeDeviceClass(device);                       
             }
@@ -899,7 +899,7 @@ namespace Config770
 							{
 								Block blk = nodechildren[j] as Block;
 								if (null != blk)
-									comboBoxBlockName.Items.Add(((Node)blk).Name);
+									comboBoxBlockName.Items.Add(blk.Name);
 							}
 
 							// If none of the children is a Block, the combo box is empty and this

@@ -67,7 +67,7 @@ namespace Config770
                 {
                     if (bSuccess)
                     {
-                        selBlock = (Block)selDevice.FindBlock(itemName);
+                        selBlock = selDevice.FindBlock(itemName);
                         if (selBlock == null)
                         {
                             CmdMsg = "Failed to add block index. Cannot find the block under " + selDevice.Name;
@@ -720,8 +720,7 @@ namespace Config770
             String outValue = "";
 
             // Get the device from module
-            Device tempDevice = (Device)selDevice;
-            if (tempDevice == null)
+            if (selDevice == null)
                 return null;
             // Determines command message
             selectVfdIndex = indexValue;
@@ -729,11 +728,10 @@ namespace Config770
             // Determine the user selection
             bVfdIndexValueInHex = true;
             bFbVfd = false;
-            String ErrMsgTag = "\nRead error.";
 
             try
             {
-                Vfd selVfd = bFbVfd ? tempDevice.FbapVfd : tempDevice.MibVfd;
+                Vfd selVfd = bFbVfd ? selDevice.FbapVfd : selDevice.MibVfd;
                 if (selVfd == null)
                 {
                     return null;
@@ -746,29 +744,21 @@ namespace Config770
                     Parameter pVar = param as Parameter;
                     if (pVar != null)
                     {
-                        if (pVar == null)
-                        {
-                            throw new System.ArgumentException("Input parameter is null in reading Vfd Index.");
-                        }
                         outValue = Utilities.ValueToString(pVar.ReadValue(), pVar.Type, bVfdIndexValueInHex);
                     }
                 }
             }
-            catch (FieldbusException ex)
+            catch (FieldbusException)
             {
-                String CmdMsg = "Error: " + ex.Message + ErrMsgTag;
             }
-            catch (System.IO.IOException ex)
+            catch (System.IO.IOException)
             {
-                String CmdMsg = "Error: " + ex.Message + ErrMsgTag;
             }
-            catch (System.NotSupportedException ex)
+            catch (System.NotSupportedException)
             {
-                String CmdMsg = "Error: " + ex.Message + ErrMsgTag;
             }
-            catch (System.ArgumentException ex)
+            catch (System.ArgumentException)
             {
-                String CmdMsg = "Error: " + ex.Message + ErrMsgTag;
             }
             this.Cursor = System.Windows.Forms.Cursors.Default;
             return outValue;
@@ -783,8 +773,7 @@ namespace Config770
         {
             Object[] outValue = null;
             // Get the device from module
-            Device tempDevice = (Device)selDevice;
-            if (tempDevice == null)
+            if (selDevice == null)
                 return null;
             // Determines command message
             selectVfdIndex = indexValue;
@@ -792,11 +781,10 @@ namespace Config770
             // Determine the user selection
             bVfdIndexValueInHex = true;
             bFbVfd = false;
-            String ErrMsgTag = "\nRead error.";
 
             try
             {
-                Vfd selVfd = bFbVfd ? tempDevice.FbapVfd : tempDevice.MibVfd;
+                Vfd selVfd = bFbVfd ? selDevice.FbapVfd : selDevice.MibVfd;
                 if (selVfd == null)
                 {
                     return null;
@@ -814,21 +802,17 @@ namespace Config770
                 }
 
             }
-            catch (FieldbusException ex)
+            catch (FieldbusException)
             {
-                String CmdMsg = "Error: " + ex.Message + ErrMsgTag;
             }
-            catch (System.IO.IOException ex)
+            catch (System.IO.IOException)
             {
-                String CmdMsg = "Error: " + ex.Message + ErrMsgTag;
             }
-            catch (System.NotSupportedException ex)
+            catch (System.NotSupportedException)
             {
-                String CmdMsg = "Error: " + ex.Message + ErrMsgTag;
             }
-            catch (System.ArgumentException ex)
+            catch (System.ArgumentException)
             {
-                String CmdMsg = "Error: " + ex.Message + ErrMsgTag;
             }
             this.Cursor = System.Windows.Forms.Cursors.Default;
             return outValue;

@@ -328,7 +328,7 @@ namespace Config770
                 // '-', the result is null. For example, "ABC-12" gives "12" and "A-1-2" gives "1".
                 if (completeString.IndexOf('-') > -1)
                 {
-                    suffixNumber = completeString.Split('-')[1].ToString();
+                    suffixNumber = completeString.Split('-')[1];
                 }
                 return suffixNumber;
             }
@@ -343,10 +343,9 @@ namespace Config770
 
         public void DeviceChanged(object src, LiveListEventArgs changedArgs)
         {
-            string deviceSuffix = "";
             // The suffix is read before the closing check and before the thread switch, so the ID
             // text is parsed for every event.
-            deviceSuffix = GetDeviceSuffix(changedArgs.ChangedDevice.DeviceId.ToString());
+            string deviceSuffix = GetDeviceSuffix(changedArgs.ChangedDevice.DeviceId);
 
             // Events that arrive after closing has begun are dropped, so that nothing touches
             // disposed timers or controls.
@@ -402,11 +401,7 @@ namespace Config770
 
         public void onClose()
         {
-            Object sender = null;
-            FormClosingEventArgs e = null;
-
-
-            onClosing(sender, e);
+            onClosing(null, null);
         }
 
         public bool IsClosing()
@@ -575,9 +570,7 @@ namespace Config770
             CmdResult cmdResult = new CmdResult();
             
             // exit application for multiple instances
-            Object sender = null;
-            EventArgs e = null;
-            onLoad(sender, e);
+            onLoad(null, null);
 
             // onLoad disposes the form when another instance is found, so IsDisposed is the signal
             // used here. DefInstance is read directly: GetInstance would replace a disposed form.

@@ -3,7 +3,6 @@ namespace Config770
     using System;
     using System.Collections.Generic;
     using System.Drawing;
-    using System.Globalization;
     using System.Windows.Forms;
     using System.Net.Sockets;
     using Microsoft.Win32;
@@ -50,8 +49,6 @@ namespace Config770
             // Tree changes are serialized on SyncRoot with the other handlers and the UI events.
             lock (SyncRoot)
             {
-                string currentTime = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss:fff", DateTimeFormatInfo.InvariantInfo);
-
                 if (device == null)
                 {
                     //return if receieve an empty null device
@@ -65,12 +62,6 @@ namespace Config770
                     // added then.
                     if (nodeName == null)
                     {
-                        if (!bStopped)
-                        {
-                            string errMsg = "Add Device Failed. "
-                                + "Unable to find the device name when add a new device. "
-                                + "Device info: " + device.ToString();
-                        }
                         return;
                     }
 
@@ -96,13 +87,11 @@ namespace Config770
                             {
                                 Cfg770.SetLocalHostHseRepeatTime(hseRepeatTime);
                             }
-                            catch (FieldbusException fbEx)
+                            catch (FieldbusException)
                             {
-                                string errMsg = "Set Local Host HSE Repeat Time Failed. FieldbusException message: " + fbEx.Message;
                             }
-                            catch (System.ArgumentException repeatArgEx)
+                            catch (System.ArgumentException)
                             {
-                                string errMsg = "Set Local Host HSE Repeat Time Failed. ArgumentException message: " + repeatArgEx.Message;
                             }
 
                             node.ImageIndex = HSESERVER;
@@ -199,7 +188,6 @@ namespace Config770
                         else
                         {
                             // something wrong, ignore the new device
-                            string errMsg = "Add Device Failed. Cannot find parent node, node: " + nodePath;
                             return;
                         }
 
@@ -241,11 +229,6 @@ namespace Config770
                     {
                         // Expands the ancestors and scrolls so the new node is shown.
                         node.EnsureVisible();
-                    }
-                    else
-                    {
-                        string errMsg = "Add Device Failed. Cannot find parent node, node: "
-                            + nodePath;
                     }
                 }
                 catch (System.ArgumentException argEx)
@@ -359,8 +342,6 @@ namespace Config770
 
             lock (SyncRoot)
             {
-                string currentTime = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss:fff", DateTimeFormatInfo.InvariantInfo);
-
                 if (device == null)
                 {
                     MessageBox.Show("Handle DisconnetedDevice receives a null device.",
@@ -497,7 +478,6 @@ namespace Config770
 
             lock (SyncRoot)
             {
-                string currentTime = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss:fff", DateTimeFormatInfo.InvariantInfo);
                 if (device == null)
                 {
                     MessageBox.Show("Handle Update Device receives a null device.", "Update Device Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -506,8 +486,6 @@ namespace Config770
 
                 try
                 {
-                    string deviceId = device.DeviceId;
-
                     if (!bStopped)
                     {
                         // Default panel controls stay disabled while the node is rebuilt; finally

@@ -715,7 +715,7 @@ namespace UsbFieldbusInterface.ViewModels
                             // Decommissioning moves the device to a default address. It is
                             // therefore enabled only while the parent segment still has a free
                             // default node address.
-                            devInterfaceEnableFlag = ((Velledex.FoundationFieldbus.Segment)((Velledex.FoundationFieldbus.Node)fieldbusDevice.FfDevice).Parent).IsDefaultNodeAddressesAvailable();
+                            devInterfaceEnableFlag = ((Segment)fieldbusDevice.FfDevice.Parent).IsDefaultNodeAddressesAvailable();
                         }
 
                         ControlsText.DecommissionDeviceEnabled = devInterfaceEnableFlag;
